@@ -292,7 +292,7 @@ namespace Branoria.MtProxy.Client
             IsSamplingDataReceiving = true;
 
             await ReceiveStreamApiResultAsync(
-                BuiltinStreamApiId.SamplingData,
+                BuiltinStreamApiId.ReceiveStreamData,
                 SamplingData.StructSize * MtProxyConstants.MaxStreamDataReceiveCount).ConfigureAwait(false);
         }
 
@@ -302,7 +302,7 @@ namespace Branoria.MtProxy.Client
         public void StartReceivingErrorReport()
         {
             // The returned task is not awaited, so failures inside it are not observed here.
-            ReceiveStreamApiResultAsync(BuiltinStreamApiId.ErrorReport, MtProxyConstants.MaxErrorReportSize);
+            ReceiveStreamApiResultAsync(BuiltinStreamApiId.ReceiveErrorReport, MtProxyConstants.MaxErrorReportSize);
         }
 
         /// <summary>
@@ -363,11 +363,11 @@ namespace Branoria.MtProxy.Client
                 // Available is 0.
                 while (!socket.Poll(0, SelectMode.SelectRead) || socket.Available != 0)
                 {
-                    if (apiId == BuiltinStreamApiId.SamplingData)
+                    if (apiId == BuiltinStreamApiId.ReceiveStreamData)
                     {
                         ReceiveSamplingData(socket, receiveBuf);
                     }
-                    else if (apiId == BuiltinStreamApiId.ErrorReport)
+                    else if (apiId == BuiltinStreamApiId.ReceiveErrorReport)
                     {
                         ReceiveErrorReport(socket, receiveBuf);
                     }

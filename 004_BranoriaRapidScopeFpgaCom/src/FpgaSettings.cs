@@ -312,21 +312,21 @@ namespace Branoria.RapidScope.FpgaCom {
         public override void SaveSettings( string settingFilePath ) {
             using( IniFile initFile = new IniFile( settingFilePath ) ) {
                 //-- Fpga
-                initFile.SetValue( MySection: "Fpga", MyKey: "ClockSpeed", MyValue: (double)this.FpgaClock );
-                initFile.SetValue( MySection: "Fpga", MyKey: "WaitTimeMs", MyValue: (int)this.WaitTimeMs );
-                initFile.SetValue( MySection: "Fpga", MyKey: "SamplingCycle", MyValue: (int)this.SamplingCycle );
+                initFile.SetValue( "Fpga", "ClockSpeed", (double)this.FpgaClock );
+                initFile.SetValue( "Fpga", "WaitTimeMs", (int)this.WaitTimeMs );
+                initFile.SetValue( "Fpga", "SamplingCycle", (int)this.SamplingCycle );
                 initFile.SetValue( "Fpga", "NumPacketReceive", (int)this.NumPacketReceive );
-                initFile.SetValue( MySection: "Fpga", MyKey: "NumPurge", MyValue: (double)this.NumPurge );
-                initFile.SetValue( MySection: "Fpga", MyKey: "SpiMode", MyValue: (double)this.SpiMode );
-                initFile.SetValue( MySection: "Fpga", MyKey: "SpiClockDiv", MyValue: (double)this.SpiClockDiv );
-                initFile.SetValue( MySection: "Fpga", MyKey: "SpiWait", MyValue: (double)this.SpiWait );
+                initFile.SetValue( "Fpga", "NumPurge", (double)this.NumPurge );
+                initFile.SetValue( "Fpga", "SpiMode", (double)this.SpiMode );
+                initFile.SetValue( "Fpga", "SpiClockDiv", (double)this.SpiClockDiv );
+                initFile.SetValue( "Fpga", "SpiWait", (double)this.SpiWait );
                 initFile.SetValue( "Fpga", "IgnoreSpiDataReady", this.IgnoreSpiDataReady );
 
                 initFile.SetValue( "Fpga", "UsbDeviceDescription", this.UsbDeviceDescription );
 
                 //-- Debug Interface
-                initFile.SetValue( MySection: "DebugInterface", MyKey: "MaxRetry", MyValue: this.MaxRetryDebugInterface );
-                initFile.SetValue( MySection: "DebugInterface", MyKey: "ClockSpeed", MyValue: this.DebugInterfaceClockSpeed );
+                initFile.SetValue( "DebugInterface", "MaxRetry", this.MaxRetryDebugInterface );
+                initFile.SetValue( "DebugInterface", "ClockSpeed", this.DebugInterfaceClockSpeed );
             }
         }
 

@@ -90,6 +90,8 @@ namespace Branoria.RapidScope.Plugin
         VirtualDebugAdapterIF = 4,
         SolistAiProbeIF = 5,
         SolistAiProbeIfAndML63Q25xxSpiIf = 6,
+        Dic_I2C = 7,
+        Dic_SPI = 8,
     }
     /// <summary>
     /// The response is passed by ref, so the callback can change it in place.

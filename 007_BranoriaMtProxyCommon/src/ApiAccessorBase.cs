@@ -114,7 +114,7 @@ namespace Branoria.MtProxy.Common
         private BuiltinSpecialApiId RegisterApiPluginLocal(Node sender, Node receivers)
         {
             var ids = new List<uint>() {
-                Convert.ToUInt32 (ApiType.SPECIAL),
+                Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32 (BuiltinSpecialApiId.RegisterApiPlugin), 
                 Convert.ToUInt32 (MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32 (sender),
@@ -130,7 +130,7 @@ namespace Branoria.MtProxy.Common
         private BuiltinSpecialApiId RegisterApiPluginRemote(Node sender, Node receivers)
         {
             var cmdSettings = new List<uint>() {
-                Convert.ToUInt32 (ApiType.SPECIAL),
+                Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32 (BuiltinSpecialApiId.RegisterApiPlugin2),
                 Convert.ToUInt32 (MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32 (sender),
@@ -155,7 +155,7 @@ namespace Branoria.MtProxy.Common
         /// </summary>
         public virtual void UnregisterApiPlugin(Node sender, Node receivers)
         {
-            var ids = new List<uint>() {Convert.ToUInt32 (ApiType.SPECIAL),
+            var ids = new List<uint>() {Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32 (BuiltinSpecialApiId.UnregisterApiPlugin), 
                 Convert.ToUInt32 (MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32 (sender),
@@ -167,7 +167,7 @@ namespace Branoria.MtProxy.Common
 
         public void GetInterfaceType(Node sender, Node receivers)
         {
-            var ids = new List<uint>() { Convert.ToUInt32 (ApiType.SPECIAL),
+            var ids = new List<uint>() { Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32 (BuiltinSpecialApiId.GetInterfaceType), 
                 Convert.ToUInt32 (MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32 (sender),
@@ -178,7 +178,7 @@ namespace Branoria.MtProxy.Common
 
         public void GetCpuType(Node sender, Node receivers)
         {
-            var ids = new List<uint>() { Convert.ToUInt32 (ApiType.SPECIAL),
+            var ids = new List<uint>() { Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32 (BuiltinSpecialApiId.GetCpuType), 
                 Convert.ToUInt32 (MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32 (sender),
@@ -189,7 +189,7 @@ namespace Branoria.MtProxy.Common
 
         public void WriteLog(Node sender, string log)
         {
-            var ids = new List<uint>() {Convert.ToUInt32 (ApiType.SPECIAL),
+            var ids = new List<uint>() {Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32 (BuiltinSpecialApiId.WriteLog), 
                 Convert.ToUInt32 (MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32 (sender),
@@ -208,7 +208,7 @@ namespace Branoria.MtProxy.Common
         public void GetServerVersion(Node sender, Node receivers)
         {
             var ids = new List<uint>() {
-                Convert.ToUInt32 (ApiType.SPECIAL),
+                Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32(BuiltinSpecialApiId.GetServerVersion),
                 Convert.ToUInt32(MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32(sender),
@@ -225,7 +225,7 @@ namespace Branoria.MtProxy.Common
         public void RescueFromWaitingState(Node sender, Node receivers)
         {
             var ids = new List<uint>() {
-                Convert.ToUInt32 (ApiType.SPECIAL),
+                Convert.ToUInt32 (ApiType.Special),
                 Convert.ToUInt32(BuiltinSpecialApiId.RescueFromWaitingState),
                 Convert.ToUInt32(MtProxyConstants.BuiltinApiToken),
                 Convert.ToUInt32(sender),

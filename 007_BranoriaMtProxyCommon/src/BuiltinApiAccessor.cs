@@ -39,7 +39,7 @@ namespace Branoria.MtProxy.Common
             // Reset carries no sender or receivers, only the three header words.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.Reset), // Reset
                 MtProxyConstants.BuiltinApiToken, // トークン
             };
@@ -76,7 +76,7 @@ namespace Branoria.MtProxy.Common
         {
             // As with Reset, this frame holds only the three header words.
             uint[] args = new uint[] {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.StopFreeRun), // StopFreeRun
                 MtProxyConstants.BuiltinApiToken, // トークン
             };
@@ -94,7 +94,7 @@ namespace Branoria.MtProxy.Common
             // Receivers is a bit set of nodes, so several plugins can be notified with one call.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.NotifyToOtherNode), // NotifyToOtherNode
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -118,7 +118,7 @@ namespace Branoria.MtProxy.Common
             // after sender, followed by address, value and size.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteParameter), // WriteParameter
                 MtProxyConstants.BuiltinApiToken,  // トークン
                 Convert.ToUInt32(sender),
@@ -144,7 +144,7 @@ namespace Branoria.MtProxy.Common
             // TargetMemory.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadParameter), // ReadParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -205,7 +205,7 @@ namespace Branoria.MtProxy.Common
             // resulting value is the same.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.GetInterfaceVersion), // GetInterfaceVersion
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -229,7 +229,7 @@ namespace Branoria.MtProxy.Common
             // in the size word.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadParameter), // ReadParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -251,7 +251,7 @@ namespace Branoria.MtProxy.Common
             // Size word is 2. Otherwise the frame is identical to ReadMemory1Byte.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadParameter), // ReadParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -273,7 +273,7 @@ namespace Branoria.MtProxy.Common
             // Size word is 3. The address is passed as given, with no alignment applied here.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadParameter), // ReadParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -295,7 +295,7 @@ namespace Branoria.MtProxy.Common
             // Size word is 4, which is the full width of one argument word.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadParameter), // ReadParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -318,7 +318,7 @@ namespace Branoria.MtProxy.Common
             // of that word to write.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteParameter), // WriteParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -340,7 +340,7 @@ namespace Branoria.MtProxy.Common
             // The ushort is widened to a uint word, and the size word is 2.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteParameter), // WriteParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -362,7 +362,7 @@ namespace Branoria.MtProxy.Common
             // data is a full uint, but the size word 3 limits how many bytes the receiver writes.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteParameter), // WriteParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -385,7 +385,7 @@ namespace Branoria.MtProxy.Common
             // fixed to TargetMemory.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteParameter), // WriteParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -426,7 +426,7 @@ namespace Branoria.MtProxy.Common
             // The path is appended after receivers as packed uint words. There are no address
             // words in this variant.
             List<UInt32> args = new List<UInt32>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.LoadProgramSram), // LoadProgramSram
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -450,7 +450,7 @@ namespace Branoria.MtProxy.Common
         {
             // ファイル内容をすべてバイトデータに変換して渡す。
             List<UInt32> args = new List<UInt32>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.LoadProgramSram3), // LoadProgramSram3
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -519,7 +519,7 @@ namespace Branoria.MtProxy.Common
             // The three start addresses come before the path words, in the order program, data and
             // external program.
             List<UInt32> args = new List<UInt32>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.LoadProgramSram2), // LoadProgramSram2
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -547,7 +547,7 @@ namespace Branoria.MtProxy.Common
         {
             // ファイル内容をすべてバイトデータに変換して渡す。
             List<UInt32> args = new List<uint>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.LoadProgramSram3), // LoadProgramSram3
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -612,7 +612,7 @@ namespace Branoria.MtProxy.Common
         {
             // startAddress and endAddress come before the path words.
             List<UInt32> args = new List<uint>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.RestoreMemory), // RestoreMemory
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -640,7 +640,7 @@ namespace Branoria.MtProxy.Common
         {
             // ファイル内容をすべてバイトデータに変換して渡す。
             List<UInt32> args = new List<uint>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.RestoreMemory2), // RestoreMemory2
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -694,7 +694,7 @@ namespace Branoria.MtProxy.Common
         {
             // There are no address words. The path follows receivers directly.
             List<UInt32> args = new List<UInt32>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.VerifyProgramSram), // VerifyProgramSram
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -715,7 +715,7 @@ namespace Branoria.MtProxy.Common
         {
             // ファイル内容をすべてバイトデータに変換して渡す。
             List<UInt32> args = new List<uint>{
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.VerifyProgramSram2), // VerifyProgramSram2
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -750,7 +750,7 @@ namespace Branoria.MtProxy.Common
             // DumpMemory always sends a path, even in a remote session. The file bytes are not
             // read here.
             List<uint> args = new List<uint> {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.DumpMemory), // DumpMemory
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -771,7 +771,7 @@ namespace Branoria.MtProxy.Common
         {
             // The 8Ch API id is always used, whatever mode is passed in.
             uint[] args = new uint[] {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.SetMemoryAccessMode8Ch), // SetMemoryAccessMode8Ch
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
@@ -789,7 +789,7 @@ namespace Branoria.MtProxy.Common
             // ターゲットデバイスを一度、設備のリセット・設定（デバイス指定分のみ）をしてから、
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ResetInterfaces), // ResetInterfaces
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -801,7 +801,7 @@ namespace Branoria.MtProxy.Common
             // アダプタをリセット→STOP状態にする
             uint[] args2 = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -820,7 +820,7 @@ namespace Branoria.MtProxy.Common
             // produces.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -838,7 +838,7 @@ namespace Branoria.MtProxy.Common
             // produces.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -857,7 +857,7 @@ namespace Branoria.MtProxy.Common
             // is not described by any argument here.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadBoardInformation), // ReadBoardInformation
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -876,7 +876,7 @@ namespace Branoria.MtProxy.Common
             // for replies.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadCpuStatus), // ReadCpuStatus
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -894,7 +894,7 @@ namespace Branoria.MtProxy.Common
             // The same sender-and-receivers layout is used by the other read requests below.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ReadCpuSetting),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -912,7 +912,7 @@ namespace Branoria.MtProxy.Common
             // The API id is ReadSpregInitial, even though the method is named ReadSpInitial.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ReadSpregInitial),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -930,7 +930,7 @@ namespace Branoria.MtProxy.Common
             // Read requests include receivers, but the matching write does not.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ReadHbpEnable),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -948,7 +948,7 @@ namespace Branoria.MtProxy.Common
             // The value is passed as given. No range check is made here.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.WriteHbpEnable),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -966,7 +966,7 @@ namespace Branoria.MtProxy.Common
             // Same layout as ReadHbpEnable, differing only in the API id.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ReadHbp),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -984,7 +984,7 @@ namespace Branoria.MtProxy.Common
             // Writes send sender followed by the value, with no receivers word.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.WriteHbp),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1004,7 +1004,7 @@ namespace Branoria.MtProxy.Common
             // made here.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadDebugRegister), // ReadDebugRegister
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1025,7 +1025,7 @@ namespace Branoria.MtProxy.Common
             // number as the value.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteDebugRegister), // WriteDebugRegister
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1045,7 +1045,7 @@ namespace Branoria.MtProxy.Common
             // it accepts any command value.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1064,7 +1064,7 @@ namespace Branoria.MtProxy.Common
             // request.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadAcadrLow), // ReadAcadrLow
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1082,7 +1082,7 @@ namespace Branoria.MtProxy.Common
             // Issued separately from ReadAcadrLow. Nothing here combines the two halves.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadAcadrHigh), // ReadAcadrHigh
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1100,7 +1100,7 @@ namespace Branoria.MtProxy.Common
             // Only the low half is written. The high half needs a separate WriteAcadrHigh call.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteAcadrLow), // WriteAcadrLow
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1118,7 +1118,7 @@ namespace Branoria.MtProxy.Common
             // Counterpart of WriteAcadrLow, with the same layout.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteAcadrHigh), // WriteAcadrHigh
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1137,7 +1137,7 @@ namespace Branoria.MtProxy.Common
             // Reads a single register chosen by regNum. ReadCpuRegisters requests all of them.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadCpuRegister), // ReadCpuRegister
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1157,7 +1157,7 @@ namespace Branoria.MtProxy.Common
             // Same layout as ReadCpuRegister, but with the ExCpu API id.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadExCpuRegister), // ReadExCpuRegister
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1176,7 +1176,7 @@ namespace Branoria.MtProxy.Common
             // There is no register number, so the request covers every CPU register.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ReadCpuRegisters), // ReadCpuRegisters
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1195,7 +1195,7 @@ namespace Branoria.MtProxy.Common
             // The order is regNum first and then data, matching WriteDebugRegister.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteCpuRegister), // WriteCpuRegister
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1215,7 +1215,7 @@ namespace Branoria.MtProxy.Common
             // Same layout as WriteCpuRegister, but with the ExCpu API id.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteExCpuRegister), // WriteExCpuRegister
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1234,7 +1234,7 @@ namespace Branoria.MtProxy.Common
             // Same sender-and-receivers layout as the other read requests.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ReadMatisseId),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1252,7 +1252,7 @@ namespace Branoria.MtProxy.Common
             // The instruction word is passed through unchanged.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ExecInstruction),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1270,7 +1270,7 @@ namespace Branoria.MtProxy.Common
             // There are no address or size words. The frame carries only sender and receivers.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.ReadMemoryRaw),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1288,7 +1288,7 @@ namespace Branoria.MtProxy.Common
             // Only one data word is sent. No address is carried in this frame.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.WriteMemoryRaw),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1306,7 +1306,7 @@ namespace Branoria.MtProxy.Common
             // Receivers is included so the nodes listed in it get the result of the step.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.StepIn),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1324,7 +1324,7 @@ namespace Branoria.MtProxy.Common
             // Reading uses GetClockDivisionRatio, while setting uses the 8Ch id.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi),
+                Convert.ToUInt32(ApiType.Single),
                 Convert.ToUInt32(BuiltinSingleApiId.GetClockDivisionRatio),
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint)sender,
@@ -1342,7 +1342,7 @@ namespace Branoria.MtProxy.Common
             // The 8Ch API id is always used, and there is no receivers word.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.SetClockDivisionRatio8Ch), // SetClockDivisionRatio8Ch
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1360,7 +1360,7 @@ namespace Branoria.MtProxy.Common
             // This is a request only. The wait value comes back through the reply path.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.GetDebugIfWaitParameter), // GetDebugIfWaitParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1379,7 +1379,7 @@ namespace Branoria.MtProxy.Common
             // Unlike most setters, this one includes receivers before the value.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.SetDebugIfWaitParameter), // SetDebugIfWaitParameter
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1398,7 +1398,7 @@ namespace Branoria.MtProxy.Common
             // Paired with SetDebugIfClock.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.GetDebugIfClock), // GetDebugIfClock
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1417,7 +1417,7 @@ namespace Branoria.MtProxy.Common
             // The clock value goes after receivers, the same as in SetDebugIfWaitParameter.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.SetDebugIfClock), // SetDebugIfClock
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1436,7 +1436,7 @@ namespace Branoria.MtProxy.Common
             // ResumeRapidScope undoes this suspension.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.SuspendRapidScope), // SuspendRapidScope
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
@@ -1454,7 +1454,7 @@ namespace Branoria.MtProxy.Common
             // Sends the same layout as SuspendRapidScope, differing only in the API id.
             uint[] args = new uint[]
             {
-                Convert.ToUInt32(ApiType.BuiltinSpecialApi), // ApiType
+                Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.ResumeRapidScope), // ResumeRapidScope
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,

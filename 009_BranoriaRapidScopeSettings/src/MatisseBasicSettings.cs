@@ -202,7 +202,7 @@ namespace Branoria.RapidScope.Settings
         /// <param name="variableName">変数名</param>
         public uint GetVariableAddress(string variableName)
         {
-            string value = GetVariableFieldValue(variableName, MapfileParser.VariableField.Address);
+            string value = GetVariableFieldValue(variableName, MapfileParser.VariableField.Addr);
             // Values starting with "0x" are read as hex; base-16 conversion accepts that prefix.
             // Example: "0x20000100" gives 536871168. Anything else must be plain decimal, or the
             // conversion throws.

@@ -81,7 +81,7 @@ namespace Branoria.RapidScope.Lsi
 
         public void Initialize()
         {
-            _builtinApiAccessor.GetCpuType(Node.Cpu, Node.Cpu);
+            _builtinApiAccessor.GetCpuType(Node.LsiPlugin, Node.LsiPlugin);
             // The request above has to go out before the wait starts. The wait runs on the thread
             // pool with ConfigureAwait(false), so blocking on Result does not need the UI thread
             // to finish. On timeout _cpuType keeps its previous value.
@@ -143,7 +143,7 @@ namespace Branoria.RapidScope.Lsi
         }
         public void OnSingleApiResponseReceived(ref ResponseData responseData, ref double receivedTime)
         {
-            if ((responseData.Receivers & DataReceiver.Plugin) != 0)
+            if ((responseData.Receivers & Node.LsiPlugin) != 0)
             {
                 // A ParameterId and Data that are both all ones mean the map file variable names
                 // should be reloaded. BeginInvoke moves that work to the UI thread, which owns the
@@ -193,7 +193,7 @@ namespace Branoria.RapidScope.Lsi
         }
         public void OnSpecialApiResponseReceived(ref ResponseData responseData, ref double receivedTime)
         {
-            if ((responseData.Receivers & DataReceiver.Plugin) != 0)
+            if ((responseData.Receivers & Node.LsiPlugin) != 0)
             {
                 var apiId = (BuiltinSpecialApiId)(responseData.ParameterId >> 16);
                 {
@@ -289,7 +289,7 @@ namespace Branoria.RapidScope.Lsi
                 _writeComponents[i].Size.SelectedItem = RapidScope.Settings.MatisseBasicSettings.Instance.WriteSizes[i].ToString();
             }
 
-            _builtinApiAccessor.SetMemoryAccessMode(Node.Cpu, 0u);
+            _builtinApiAccessor.SetMemoryAccessMode(Node.LsiPlugin, 0u);
         }
 
         public void ShowParameterForm(Icon icon)
@@ -354,7 +354,7 @@ namespace Branoria.RapidScope.Lsi
                 switch (size)
                 {
                     case 1:
-                        _builtinApiAccessor.ReadMemory1Byte(Node.Cpu, Node.Cpu, address);
+                        _builtinApiAccessor.ReadMemory1Byte(Node.LsiPlugin, Node.LsiPlugin, address);
                         break;
                     case 2:
                         // ARM needs bit 0 clear for 2-byte units, e.g. 0x1001 is rejected and
@@ -364,7 +364,7 @@ namespace Branoria.RapidScope.Lsi
                             MessageBox.Show("2-byte data should be aligned by 2.\n\n" + "Address: " + ConvertAddressTextForCpuType(address, _cpuType), "Error", MessageBoxButtons.OK);
                             return;
                         }
-                        _builtinApiAccessor.ReadMemory2Byte(Node.Cpu, Node.Cpu, address);
+                        _builtinApiAccessor.ReadMemory2Byte(Node.LsiPlugin, Node.LsiPlugin, address);
                         break;
                     case 4:
                         // ARM needs the low two bits clear for 4-byte units, e.g. 0x1002 is
@@ -374,11 +374,11 @@ namespace Branoria.RapidScope.Lsi
                             MessageBox.Show("4-byte data should be aligned by 4.\n\n" + "Address: " + ConvertAddressTextForCpuType(address, _cpuType), "Error", MessageBoxButtons.OK);
                             return;
                         }
-                        _builtinApiAccessor.ReadMemory4Byte(Node.Cpu, Node.Cpu, address);
+                        _builtinApiAccessor.ReadMemory4Byte(Node.LsiPlugin, Node.LsiPlugin, address);
                         break;
                 }
                 // Waits for the ReadMemory response. On timeout the data box keeps its old text.
-                var response = WaitForSingleApiResponse(BuiltinSingleApiId.ReadMemory).Result;
+                var response = WaitForSingleApiResponse(BuiltinSingleApiId.ReadParameter).Result;
                 if (response != null)
                 {
                     // Doubled braces escape the outer format, so size 2 builds "0x{0:X04}" and
@@ -425,7 +425,7 @@ namespace Branoria.RapidScope.Lsi
                         // Masking to the unit width means typing 0x1234 with size 1 writes 0x34,
                         // and the box then shows 0x34.
                         data &= 0xff;
-                        _builtinApiAccessor.WriteMemory1Byte(Node.Cpu, address, (byte)data);
+                        _builtinApiAccessor.WriteMemory1Byte(Node.LsiPlugin, address, (byte)data);
                         break;
                     case 2:
                         data &= 0xffff;
@@ -434,7 +434,7 @@ namespace Branoria.RapidScope.Lsi
                             MessageBox.Show("2-byte data should be aligned by 2.\n\n" + "Address: " + ConvertAddressTextForCpuType(address, _cpuType), "Error", MessageBoxButtons.OK);
                             return;
                         }
-                        _builtinApiAccessor.WriteMemory2Byte(Node.Cpu, address, (ushort)(data));
+                        _builtinApiAccessor.WriteMemory2Byte(Node.LsiPlugin, address, (ushort)(data));
                         break;
                     case 4:
                         if ((_cpuType == CpuType.Arm) && ((address & 0x0003) != 0))
@@ -442,7 +442,7 @@ namespace Branoria.RapidScope.Lsi
                             MessageBox.Show("4-byte data should be aligned by 4.\n\n" + "Address: " + ConvertAddressTextForCpuType(address, _cpuType), "Error", MessageBoxButtons.OK);
                             return;
                         }
-                        _builtinApiAccessor.WriteMemory4Byte(Node.Cpu, address, (uint)data);
+                        _builtinApiAccessor.WriteMemory4Byte(Node.LsiPlugin, address, (uint)data);
                         break;
                 }
                 // The box shows the masked value that was sent, padded to size * 2 hex digits.
@@ -538,7 +538,7 @@ namespace Branoria.RapidScope.Lsi
 
         private void cpuResetButton_Click(object sender, EventArgs e)
         {
-            _builtinApiAccessor.ResetMatisse(Node.Cpu);
+            _builtinApiAccessor.ResetMatisse(Node.LsiPlugin);
         }
     }
 }
