@@ -122,8 +122,8 @@ namespace Branoria.RapidScope.Settings
       {
         // Any parse error, including a missing key or a bad value, is reported through
         // ErrorMessage and a false return instead of an exception.
-        ErrorMessage = e.Message;
         ClearSettings();
+        ErrorMessage = e.Message;
 
         return false;
       }

@@ -35,7 +35,7 @@ namespace Branoria.Util
             }
 
             // Drops the oldest lines before the new line is added.
-            while(_logSize < LogDataQueue.Count())
+            while(_logSize <= LogDataQueue.Count())
             {
                 string ignore_str;
                 LogDataQueue.TryDequeue(out ignore_str);
