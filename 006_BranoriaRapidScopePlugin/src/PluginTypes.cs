@@ -192,7 +192,6 @@ namespace Branoria.RapidScope.Plugin
     /// </summary>
     public interface IInterfaceController
     {
-        InterfaceType GetInterfaceType();
     }
 
     /// <summary>

@@ -1,0 +1,165 @@
+// Stand-in for the debug board behind MtProxy: a target memory that reads back what was written,
+// and a small firmware that updates a few variables (named in target.map) every sample period.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using Branoria.MtProxy.Common;
+using Branoria.RapidScope.Plugin;
+
+namespace Branoria.MtProxy.Stub
+{
+    public class SimulatedTarget : IInterfaceController
+    {
+        public const uint ClocksPerSample = 48000;   // 1 ms at 48 MHz
+        public const uint CounterAddress = 0x20000000;
+        public const uint SineAddress = 0x20000004;
+        public const uint TriangleAddress = 0x20000006;
+        public const uint SquareAddress = 0x20000008;
+        public const uint SineFloatAddress = 0x2000000C;
+        public const uint AmplitudeAddress = 0x20000010;
+        public const uint PeriodAddress = 0x20000012;
+        private const int MaxCatchUpSamples = 2000;
+
+        private readonly object _lock = new object();
+        private readonly Dictionary<uint, byte> _memory = new Dictionary<uint, byte>();
+        private readonly Stopwatch _clock = Stopwatch.StartNew();
+        private readonly uint[] _channelAddresses = new uint[8];
+        private readonly uint[] _channelSizes = new uint[8];
+        private SamplingDataList _samples = new SamplingDataList();
+        private long _steps;
+        private uint _time;
+
+        public uint ServerVersion { get; set; } = 1020300;
+        public InterfaceType InterfaceType { get; set; } = InterfaceType.Dic_I2C;
+        public CpuType CpuType { get; set; } = CpuType.Arm;
+        public uint RtlVersion { get; set; } = 0x00010200;
+
+        public SimulatedTarget()
+        {
+            Reset();
+        }
+
+        public void Reset()
+        {
+            lock (_lock)
+            {
+                _memory.Clear();
+                Array.Clear(_channelAddresses, 0, 8);
+                Array.Clear(_channelSizes, 0, 8);
+                _samples = new SamplingDataList();
+                _steps = _clock.ElapsedMilliseconds;
+                _time = 0;
+                WriteLocked(AmplitudeAddress, 1000, 2);
+                WriteLocked(PeriodAddress, 100, 2);
+            }
+        }
+
+        public uint Read(uint address, uint size)
+        {
+            lock (_lock)
+            {
+                CatchUp();
+                return ReadLocked(address, size);
+            }
+        }
+
+        public void Write(uint address, uint value, uint size)
+        {
+            lock (_lock)
+            {
+                CatchUp();
+                WriteLocked(address, value, size);
+            }
+        }
+
+        /// <summary>
+        /// Channel n streams the value at addresses[n] of sizes[n] bytes; size 0 turns it off.
+        /// </summary>
+        public void SetReceivingState(uint[] addresses, uint[] sizes)
+        {
+            lock (_lock)
+            {
+                CatchUp();
+                Array.Copy(addresses, _channelAddresses, 8);
+                Array.Copy(sizes, _channelSizes, 8);
+            }
+        }
+
+        /// <summary>
+        /// The samples of the enabled channels taken since the last call.
+        /// </summary>
+        public SamplingDataList TakeSamples()
+        {
+            lock (_lock)
+            {
+                CatchUp();
+                var samples = _samples;
+                _samples = new SamplingDataList();
+                return samples;
+            }
+        }
+
+        private void CatchUp()
+        {
+            var due = _clock.ElapsedMilliseconds;
+            if (MaxCatchUpSamples < due - _steps)
+            {
+                _steps = due - MaxCatchUpSamples;
+            }
+            for (; _steps < due; _steps++)
+            {
+                RunFirmwareStep();
+            }
+        }
+
+        /// <summary>
+        /// One sample period of the firmware: update the variables, then sample the channels.
+        /// </summary>
+        private void RunFirmwareStep()
+        {
+            var amplitude = (short)ReadLocked(AmplitudeAddress, 2);
+            var period = Math.Max(2u, ReadLocked(PeriodAddress, 2));
+            var counter = ReadLocked(CounterAddress, 4) + 1;
+            var phase = (double)(counter % period) / period;
+
+            WriteLocked(CounterAddress, counter, 4);
+            WriteLocked(SineAddress, (uint)(short)Math.Round(amplitude * Math.Sin(2 * Math.PI * phase)), 2);
+            WriteLocked(TriangleAddress, (uint)Math.Round(Math.Abs(amplitude) * 2 * (phase < 0.5 ? phase : 1 - phase)), 2);
+            WriteLocked(SquareAddress, phase < 0.5 ? 1u : 0u, 1);
+            WriteLocked(SineFloatAddress, BitConverter.ToUInt32(BitConverter.GetBytes((float)(amplitude * Math.Sin(2 * Math.PI * phase) / 100)), 0), 4);
+
+            for (var ch = 0; ch < 8; ch++)
+            {
+                if (_channelSizes[ch] != 0)
+                {
+                    _samples.Add(new SamplingData { Time = _time, Ch = 1u << ch, Data = ReadLocked(_channelAddresses[ch], _channelSizes[ch]) });
+                }
+            }
+            if (MtProxyConstants.StreamQueueSize < _samples.Count)
+            {
+                _samples.RemoveRange(0, _samples.Count - MtProxyConstants.StreamQueueSize);
+            }
+            _time += ClocksPerSample;
+        }
+
+        // Little-endian, as the ARM target stores it.
+        private uint ReadLocked(uint address, uint size)
+        {
+            uint value = 0;
+            for (var i = 0u; i < Math.Min(size, 4u); i++)
+            {
+                _memory.TryGetValue(address + i, out var b);
+                value |= (uint)b << (int)(8 * i);
+            }
+            return value;
+        }
+
+        private void WriteLocked(uint address, uint value, uint size)
+        {
+            for (var i = 0u; i < Math.Min(size, 4u); i++)
+            {
+                _memory[address + i] = (byte)(value >> (int)(8 * i));
+            }
+        }
+    }
+}
