@@ -25,8 +25,8 @@ namespace Branoria.RapidScope
         /// describe the same channel. ChannelSettings pairs them by position, so their order must
         /// match.
         /// </summary>
-        public static readonly ChFlag[] ChannelFlagList = {ChFlag.Ch1, ChFlag.Ch2, ChFlag.Ch3, ChFlag.Ch4, ChFlag.Ch5, ChFlag.Ch6, ChFlag.Ch7, ChFlag.Ch8};
-        public static readonly ChIndex[] ChannelIndexList = { ChIndex.Ch1, ChIndex.Ch2, ChIndex.Ch3, ChIndex.Ch4, ChIndex.Ch5, ChIndex.Ch6, ChIndex.Ch7, ChIndex.Ch8 };
+        public static readonly ChFlag[] ChannelFlagList = {ChFlag.CH0, ChFlag.CH1, ChFlag.CH2, ChFlag.CH3, ChFlag.CH4, ChFlag.CH5, ChFlag.CH6, ChFlag.CH7};
+        public static readonly ChIndex[] ChannelIndexList = { ChIndex.CH0, ChIndex.CH1, ChIndex.CH2, ChIndex.CH3, ChIndex.CH4, ChIndex.CH5, ChIndex.CH6, ChIndex.CH7 };
         /// <summary>
         /// ChannelSettings.RestoreSettings clamps the NumChannels value read from the INI file into
         /// the range MinChannels to MaxChannels.

@@ -1,4 +1,3 @@
-using Branoria.RapidScope.MtProxyCommon;
 using Branoria.RapidScope.Settings;
 using System;
 using System.Linq;

@@ -71,7 +71,7 @@ namespace Branoria.RapidScope
             this.cursorY1.Color = System.Drawing.Color.Black;
             this.cursorY1.Distance = -15;
             this.cursorY1.Size = 20;
-            this.cursorY1.Style = Branoria.UiComponents.PointerStyle.DoubleArrowUpDown;
+            this.cursorY1.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.cursorY1.Text = "1";
             this.cursorY1.TextColor = System.Drawing.Color.White;
             this.cursorY1.TextFont = new System.Drawing.Font("Arial", 8F);
@@ -84,7 +84,7 @@ namespace Branoria.RapidScope
             this.cursorY2.Color = System.Drawing.Color.Black;
             this.cursorY2.Distance = -15;
             this.cursorY2.Size = 20;
-            this.cursorY2.Style = Branoria.UiComponents.PointerStyle.DoubleArrowUpDown;
+            this.cursorY2.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.cursorY2.Text = "2";
             this.cursorY2.TextColor = System.Drawing.Color.White;
             this.cursorY2.TextFont = new System.Drawing.Font("Arial", 8F);
@@ -97,7 +97,7 @@ namespace Branoria.RapidScope
             this.pointer1.Color = System.Drawing.Color.Red;
             this.pointer1.Distance = -15;
             this.pointer1.Size = 20;
-            this.pointer1.Style = Branoria.UiComponents.PointerStyle.ArrowDown;
+            this.pointer1.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.pointer1.Text = "0";
             this.pointer1.TextColor = System.Drawing.Color.White;
             this.pointer1.TextFont = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Bold);
@@ -110,7 +110,7 @@ namespace Branoria.RapidScope
             this.pointer2.Color = System.Drawing.Color.Green;
             this.pointer2.Distance = -15;
             this.pointer2.Size = 20;
-            this.pointer2.Style = Branoria.UiComponents.PointerStyle.ArrowDown;
+            this.pointer2.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.pointer2.Text = "1";
             this.pointer2.TextColor = System.Drawing.Color.White;
             this.pointer2.TextFont = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Bold);
@@ -123,7 +123,7 @@ namespace Branoria.RapidScope
             this.pointer3.Color = System.Drawing.Color.Blue;
             this.pointer3.Distance = -15;
             this.pointer3.Size = 20;
-            this.pointer3.Style = Branoria.UiComponents.PointerStyle.ArrowDown;
+            this.pointer3.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.pointer3.Text = "2";
             this.pointer3.TextColor = System.Drawing.Color.White;
             this.pointer3.TextFont = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Bold);
@@ -136,7 +136,7 @@ namespace Branoria.RapidScope
             this.pointer4.Color = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
             this.pointer4.Distance = -15;
             this.pointer4.Size = 20;
-            this.pointer4.Style = Branoria.UiComponents.PointerStyle.ArrowDown;
+            this.pointer4.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.pointer4.Text = "3";
             this.pointer4.TextColor = System.Drawing.Color.White;
             this.pointer4.TextFont = new System.Drawing.Font("Arial", 8F, System.Drawing.FontStyle.Bold);
@@ -149,7 +149,7 @@ namespace Branoria.RapidScope
             this.cursorX1.Color = System.Drawing.Color.Black;
             this.cursorX1.Distance = -15;
             this.cursorX1.Size = 20;
-            this.cursorX1.Style = Branoria.UiComponents.PointerStyle.DoubleArrowUpDown;
+            this.cursorX1.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.cursorX1.Text = "1";
             this.cursorX1.TextColor = System.Drawing.Color.White;
             this.cursorX1.TextFont = new System.Drawing.Font("Arial", 8F);
@@ -162,7 +162,7 @@ namespace Branoria.RapidScope
             this.cursorX2.Color = System.Drawing.Color.Black;
             this.cursorX2.Distance = -15;
             this.cursorX2.Size = 20;
-            this.cursorX2.Style = Branoria.UiComponents.PointerStyle.DoubleArrowUpDown;
+            this.cursorX2.Style = Branoria.UiComponents.PointerStyle.Arrow;
             this.cursorX2.Text = "2";
             this.cursorX2.TextColor = System.Drawing.Color.White;
             this.cursorX2.TextFont = new System.Drawing.Font("Arial", 8F);

@@ -181,7 +181,7 @@ namespace Branoria.RapidScope
         /// <param name="receivedTime">Received time in microsecond</param>
         public void OnSpecialApiResponseReceived(ref ResponseData responseData, ref double receivedTime)
         {
-            if ((responseData.Receivers & DataReceivers.MainApplication) != 0)
+            if ((responseData.Receivers & Node.RapidScope) != 0)
             {
                 // The API id is carried in the upper 16 bits of ParameterId. For example,
                 // 0x00050002 shifted right by 16 gives 5. Only responses flagged for the main
@@ -238,7 +238,7 @@ namespace Branoria.RapidScope
         /// <param name="receivedTime">Received time in microsecond</param>
         public void OnSingleApiResponseReceived(ref ResponseData responseData, ref double receivedTime)
         {
-            if ((responseData.Receivers & DataReceivers.MainApplication) != 0)
+            if ((responseData.Receivers & Node.RapidScope) != 0)
             {
                 // Same layout as the special table: the upper 16 bits of ParameterId select the
                 // entry, and a response not yet taken for that id is overwritten.
@@ -271,7 +271,7 @@ namespace Branoria.RapidScope
         /// <exception cref="ApplicationException"></exception>
         private uint GetServerVersion()
         {
-            _builtinApiAccessor.GetServerVersion();
+            _builtinApiAccessor.GetServerVersion(Node.RapidScope, Node.RapidScope);
             ResponseData? response = WaitForSpecialApiResponse(BuiltinSpecialApiId.GetServerVersion).Result;
 
             // On timeout the accessor's waiting state is cleared and the ErrorQuery response is
@@ -280,13 +280,13 @@ namespace Branoria.RapidScope
             if (response == null)
             {
                 // Clear waiting API state.
-                _builtinApiAccessor.RescueFromWaitingState();
+                _builtinApiAccessor.RescueFromWaitingState(Node.RapidScope, Node.RapidScope);
 
                 // Send an error report query.
-                response = WaitForSpecialApiResponse(BuiltinSpecialApiId.ErrorQuery).Result;
+                response = WaitForSpecialApiResponse(BuiltinSpecialApiId.RescueFromWaitingState).Result;
 
                 // Retry to send an API command.
-                _builtinApiAccessor.GetServerVersion();
+                _builtinApiAccessor.GetServerVersion(Node.RapidScope, Node.RapidScope);
                 response = WaitForSpecialApiResponse(BuiltinSpecialApiId.GetServerVersion).Result;
             }
 
@@ -329,7 +329,7 @@ namespace Branoria.RapidScope
         /// <exception cref="ApplicationException"></exception>
         private InterfaceType GetInterfaceType()
         {
-            _builtinApiAccessor.GetInterfaceType();
+            _builtinApiAccessor.GetInterfaceType(Node.RapidScope, Node.RapidScope);
             ResponseData? response = WaitForSpecialApiResponse(BuiltinSpecialApiId.GetInterfaceType).Result;
 
             // Same recovery as GetServerVersion: clear the waiting state, consume the error
@@ -337,13 +337,13 @@ namespace Branoria.RapidScope
             if (response == null)
             {
                 // Clear waiting API state.
-                _builtinApiAccessor.RescueFromWaitingState();
+                _builtinApiAccessor.RescueFromWaitingState(Node.RapidScope, Node.RapidScope);
 
                 // Send an error report query.
-                response = WaitForSpecialApiResponse(BuiltinSpecialApiId.ErrorQuery).Result;
+                response = WaitForSpecialApiResponse(BuiltinSpecialApiId.RescueFromWaitingState).Result;
 
                 // Retry to send an API command.
-                _builtinApiAccessor.GetInterfaceType();
+                _builtinApiAccessor.GetInterfaceType(Node.RapidScope, Node.RapidScope);
                 response = WaitForSpecialApiResponse(BuiltinSpecialApiId.GetInterfaceType).Result;
             }
 
@@ -384,7 +384,7 @@ namespace Branoria.RapidScope
         /// <exception cref="ApplicationException"></exception>
         private uint GetInterfaceVersion()
         {
-            _builtinApiAccessor.GetInterfaceVersion();
+            _builtinApiAccessor.GetInterfaceVersion(Node.RapidScope, Node.RapidScope, (uint)RapidScopeInterfaceVersionType.RtlVersion);
             ResponseData? response = WaitForSingleApiResponse(BuiltinSingleApiId.GetInterfaceVersion, 1000).Result;
 
             // The retry path waits for the error report on the special table, although this
@@ -392,13 +392,13 @@ namespace Branoria.RapidScope
             if (response == null)
             {
                 // Clear waiting API state.
-                _builtinApiAccessor.RescueFromWaitingState();
+                _builtinApiAccessor.RescueFromWaitingState(Node.RapidScope, Node.RapidScope);
 
                 // Send an error report query.
-                response = WaitForSpecialApiResponse(BuiltinSpecialApiId.ErrorQuery).Result;
+                response = WaitForSpecialApiResponse(BuiltinSpecialApiId.RescueFromWaitingState).Result;
 
                 // Retry to send an API command.
-                _builtinApiAccessor.GetInterfaceVersion();
+                _builtinApiAccessor.GetInterfaceVersion(Node.RapidScope, Node.RapidScope, (uint)RapidScopeInterfaceVersionType.RtlVersion);
                 response = WaitForSingleApiResponse(BuiltinSingleApiId.GetInterfaceVersion).Result;
             }
 
@@ -463,26 +463,26 @@ namespace Branoria.RapidScope
             bool terminate = false;
 
             // failed to connect to MtProxy server
-            if (errorCode == ErrorCode.FailedToConnect)
+            if (errorCode == ErrorCode.NetworkConnectionError)
             {
                 message.AppendLine("Unable to connect to MtProxy server.");
                 message.AppendLine("Please restart MtProxy server.");
                 terminate = true;
             }
-            else if (errorCode == ErrorCode.DividCommunicationFailure)
+            else if (errorCode == ErrorCode.BoardError)
             {
                 // failed to communicate with the board
                 message.AppendLine("Unable to connect to the debug board.");
                 message.AppendLine("Please check the connection to the debug board and restart MtProxy");
                 terminate = true;
             }
-            else if (errorCode == ErrorCode.AbortingAfterSeriousError)
+            else if (errorCode == ErrorCode.ServerNotRestartedYet)
             {
                 // MtProxy has not recovered from a serious error
                 message.AppendLine("MtProxy has not recovered from the last error. Please restart MtProxy.");
                 terminate = true;
             }
-            else if (errorCode == ErrorCode.InternalError)
+            else if (errorCode == ErrorCode.SystemError)
             {
                 // internal error, better to shut down MtProxy
                 message.AppendLine("System error occurred on MtProxy. Please restart MtProxy.");
@@ -490,9 +490,9 @@ namespace Branoria.RapidScope
                 message.AppendLine(errorReport.Message);
                 terminate = true;
             }
-            else if (errorCode == ErrorCode.ApiError
-                || errorCode == ErrorCode.CommandError
-                || errorCode == ErrorCode.ProtocolError)
+            else if (errorCode == ErrorCode.InvalidApiId
+                || errorCode == ErrorCode.InvalidApiType
+                || errorCode == ErrorCode.InvalidApiParameter)
             {
                 // MtProxy expects to recover from these error
                 message.AppendLine(errorReport.Message);
@@ -580,6 +580,57 @@ namespace Branoria.RapidScope
             }
         }
 
+
+        /// <summary>
+        /// Join the plugins to the data communication, then check the server and the debug board.
+        /// </summary>
+        /// <returns>false when the server or the board is not supported</returns>
+        private bool InitCommunication()
+        {
+            // Join the parts before the first request.
+            _builtinApiAccessor.SetDataCom(_dataCom);
+            _lsiSettings.SetDataCom(_dataCom);
+
+            _dataCom.SamplingDataReceived += _chartForm.OnSamplingDataReceived;
+            _dataCom.SamplingDataReceived += _lsiForm.OnSamplingDataReceived;
+            _dataCom.SingleApiResponseReceived += OnSingleApiResponseReceived;
+            _dataCom.SingleApiResponseReceived += _chartForm.OnSingleApiResponseReceived;
+            _dataCom.SingleApiResponseReceived += _lsiForm.OnSingleApiResponseReceived;
+            _dataCom.SpecialApiResponseReceived += OnSpecialApiResponseReceived;
+            _dataCom.SpecialApiResponseReceived += _chartForm.OnSpecialApiResponseReceived;
+            _dataCom.SpecialApiResponseReceived += _lsiForm.OnSpecialApiResponseReceived;
+            _dataCom.InitCompleted += OnComInitComplete;
+            _dataCom.InitCompleted += _chartForm.OnComInitComplete;
+            _dataCom.InitCompleted += _lsiForm.OnComInitComplete;
+            _dataCom.ErrorReportReceived += OnErrorReportReceived;
+
+            _builtinApiAccessor.StartReceivingErrorReport();
+
+            // Check the server, the interface type and the interface version.
+            string message = null;
+            if (!IsServerVersionOk(out uint serverVersion))
+            {
+                message = string.Format("MtProxy version {0} is not supported.\nPlease use MtProxy version {1} to {2}.",
+                    ToServerVersionStr(serverVersion), ToServerVersionStr(ApplicationSettings.Instance.MinServerVersion), ToServerVersionStr(ApplicationSettings.Instance.MaxServerVersion));
+            }
+            else if (!IsInterfaceTypeOk(out InterfaceType interfaceType))
+            {
+                message = string.Format("The debug adapter ({0}) is not supported.\nPlease connect a debug adapter of {1} or {2}.",
+                    interfaceType, InterfaceType.Dic_I2C, InterfaceType.Dic_SPI);
+            }
+            else if (!IsInterfaceVersionOk(out uint interfaceVersion))
+            {
+                message = string.Format("The interface version {0:X8} of the debug board is not supported.\nSupported versions are {1:X8} to {2:X8}.",
+                    interfaceVersion, ApplicationSettings.Instance.MinInterfaceVersion, ApplicationSettings.Instance.MaxInterfaceVersion);
+            }
+
+            if (message != null)
+            {
+                MessageBox.Show(message, "RapidScope Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            return true;
+        }
 
         private void InitializeUi()
         {

@@ -25,6 +25,7 @@ namespace Branoria.RapidScope
 		static void Main(string[] args)
 		{
 			ParseArgs(args);
+			log4net.Config.XmlConfigurator.Configure();
 
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
@@ -68,7 +69,7 @@ namespace Branoria.RapidScope
 				settings.RestoreSettings(filePath, fDefault);
 
 					// 設定プラグインを読み込む
-				IPluginSettings	plugin = PluginLoader.LoadLsiSettings(PluginPathSettings.Instance.SettingsPlugin);
+				ILsiSettings	plugin = PluginLoader.LoadLsiSettings(PluginPathSettings.Instance.SettingsPlugin);
 				plugin.RestoreSettings(filePath, fDefault);
 
 					// FPGA設定情報を読み込む
@@ -78,7 +79,7 @@ namespace Branoria.RapidScope
 				((SettingClass)ApplicationSettings.Instance).RestoreSettings(filePath, fDefault);
 
 					// 波形表示プラグインを読み込む
-				IPluginChart	chart = PluginLoader.LoadChartForm(PluginPathSettings.Instance.ChartPlugin);
+				IChartForm	chart = PluginLoader.LoadChartForm(PluginPathSettings.Instance.ChartPlugin);
 				chart.RestoreSettings(filePath, fDefault);
 			}
 			catch (Exception e)

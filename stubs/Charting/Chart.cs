@@ -70,6 +70,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public string Legend { get; set; }
         public int BorderWidth { get; set; } = 1;
         public Color Color { get; set; }
+
+        /// <summary>
+        /// The chart form draws its waveforms itself and only clears the points.
+        /// </summary>
+        public List<object> Points { get; } = new List<object>();
     }
 
     public class ChartAreaCollection : List<ChartArea>

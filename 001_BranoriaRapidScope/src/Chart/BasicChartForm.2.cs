@@ -5,11 +5,8 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using ChartUtils;
-using MtProxyCommon;
 using Branoria.RapidScope.FpgaCom;
 using Branoria.RapidScope.Plugin;
-using UiComponents;
 using Node = Branoria.RapidScope.Plugin.Node;
 
 namespace Branoria.RapidScope.Chart {
@@ -21,7 +18,7 @@ namespace Branoria.RapidScope.Chart {
     /// </summary>
     private void GetChartDrawRange(IList<ChartPoint>[] chartData, ref int startIndex, ref int endIndex, int offset = 0, bool isTriggerHit = false) {
       var minDataSize = chartData.Min(cp => cp.Count);
-      if (isTriggerHit && TriggerChanges.ChAuto != TriggerSettings.Instance.TargetCh) {
+      if (isTriggerHit && TargetCh.Off != TriggerSettings.Instance.TargetCh) {
         //トリガーヒットしたが、まだすべてのch分のデータが受信できていない場合
         if (minDataSize < ChartSettings.Instance.ChartDesirableDataSize) {
           // Until every channel holds ChartDesirableDataSize points, a triggered window could
@@ -97,7 +94,7 @@ namespace Branoria.RapidScope.Chart {
       var chartSettings = ChartSettings.Instance;
       var triggerSettings = TriggerSettings.Instance;
 
-      if (triggerSettings.TargetCh != TriggerChanges.ChAuto) {
+      if (triggerSettings.TargetCh != TargetCh.Off) {
         //トリガーあり
         var trigCh = (int)triggerSettings.TargetCh;
         var chData = ChannelSettings.Instance[trigCh];
@@ -296,7 +293,7 @@ namespace Branoria.RapidScope.Chart {
         }
 
         //DC or ACの判定
-        if (chData.Coupling == CouplingMode.DC) {
+        if (chData.Coupling == Coupling.DC) {
           // DC
           var center = min + max >> 1;
           chData.YOffset2 = (int)(-center * chartSettings.GetInvScaleY(chIndex));
@@ -660,10 +657,10 @@ namespace Branoria.RapidScope.Chart {
       List<uint> addresses = new List<uint>();
       List<uint> sizes = new List<uint>();
 
-      // The message layout is two Node.NS header words, then one address per channel, then one
+      // The message layout is two Node.ChartPlugin header words, then one address per channel, then one
       // size per channel, then the rate. Disabled or file channels send 0 for both.
-      settingParams.Add(Convert.ToUInt32(Node.NS));
-      settingParams.Add(Convert.ToUInt32(Node.NS));
+      settingParams.Add(Convert.ToUInt32(Node.ChartPlugin));
+      settingParams.Add(Convert.ToUInt32(Node.ChartPlugin));
 
       //description ch0_address, ch1_address, ch2_address, ch3_address,...
       foreach (var chData in ChannelSettings.Instance.ToList()) {
@@ -700,7 +697,7 @@ namespace Branoria.RapidScope.Chart {
           _chSourceComboBoxList[chIndex].Text = "0x00000000";
         }
         uint[] settingParams = {
-          Convert.ToUInt32(Node.NS),//Enable or Disable
+          Convert.ToUInt32(Node.ChartPlugin),//Enable or Disable
           chData.Address,                //address (uint32)
           0,                             //Type (uint32)
           (uint)chData.ChFlagValue       //Flagをconvert (uint32)
@@ -710,7 +707,7 @@ namespace Branoria.RapidScope.Chart {
       } else if (_hexRegex.IsMatch(_chSourceComboBoxList[chIndex].Text)) {
         //ソースのコンボボックスに16進数が入力されていた場合
         uint[] settingParams = {
-          Convert.ToUInt32(Node.NS),//Enable or Disable
+          Convert.ToUInt32(Node.ChartPlugin),//Enable or Disable
           chData.Address,                //address (uint32)
           0,                             //Type (uint32)
           (uint)chData.ChFlagValue       //Flagをconvert (uint32)

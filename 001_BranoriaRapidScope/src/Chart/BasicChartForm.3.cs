@@ -6,11 +6,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Branoria.RapidScope;
-using Branoria.RapidScope.Chart.ChartUtils;
 using Branoria.RapidScope.Plugin;
 using System.Drawing.Imaging;
 using System.Timers;
-using LsiFormLib;
 
 namespace Branoria.RapidScope.Chart
 {
@@ -30,7 +28,7 @@ namespace Branoria.RapidScope.Chart
 
         //ロールモード非描画時のオフセット
         int offset = 0;
-        if (ChartSettings.RollMode.NonRoll != (ChartSettings.RollMode)ChartSettings.Instance.RollMode && !(_rollModeChartFilled))
+        if (RollMode.Off != ChartSettings.Instance.RollMode && !(_rollModeChartFilled))
         {
           // Outside roll mode, or before the roll chart has filled, short data is shifted right so
           // its last point sits at the right edge; with an X length of 1000 and 300 points the
@@ -128,7 +126,7 @@ namespace Branoria.RapidScope.Chart
 
       float xPos = (float)chart.ChartAreas[0].AxisX.ValueToPixelPosition(x);//X値をピクセル位置に変換
       double yValue;//ピクセル位置に変換するY値
-      if (type == SourceType.Bfloat16 || type == SourceType.Float32) {
+      if (type == SourceType.BFLOAT16 || type == SourceType.FLOAT32) {
         //浮動小数点型なら内部データをfloatに変換
         yValue = BitConverter.ToSingle(BitConverter.GetBytes((uint)cp.TypedData), 0) * ch.UnitRatio * cs.ChartYAxisGridIntervalDefault;
       } else {
@@ -155,26 +153,26 @@ namespace Branoria.RapidScope.Chart
       // Types not listed below keep the raw value unchanged.
       long outPutData = rawData;
       switch (type) {
-        case SourceType.Int08:
+        case SourceType.INT8:
           // The low 8 bits are sign-extended by hand: 0xFF becomes 255 - 256 = -1.
           outPutData = rawData & 0xff;
           if (0x7f < outPutData) {
             outPutData -= 0x100;
           }
           break;
-        case SourceType.UInt08:
+        case SourceType.UINT8:
           outPutData = rawData & 0xff;
           break;
-        case SourceType.UInt16:
+        case SourceType.UINT16:
           outPutData = rawData & 0xffff;
           break;
-        case SourceType.Int16:
+        case SourceType.INT16:
           outPutData = rawData & 0xffff;
           if (outPutData > 0x7fff) {
             outPutData -= 0x10000;
           }
           break;
-        case SourceType.Int32:
+        case SourceType.INT32:
           // Subtracting 2^32 from values above 0x7fffffff gives the signed value, so 0xFFFFFFFE
           // becomes -2.
           outPutData = rawData & 0xffffffff;
@@ -182,18 +180,18 @@ namespace Branoria.RapidScope.Chart
             outPutData -= 0x100000000;
           }
           break;
-        case SourceType.Bfloat16:
+        case SourceType.BFLOAT16:
           byte[] bfloat16 = BitConverter.GetBytes((UInt16)rawData);
           // The result holds the float32 bit pattern, not a numeric value; ChartPointToPosition
           // reads it back as a float.
           outPutData = BitConverter.ToUInt32(BitConverter.GetBytes(ConvertBfloat16ToFloat32(bfloat16)),0);
           break;
-        case SourceType.Float32:
+        case SourceType.FLOAT32:
           outPutData = BitConverter.ToUInt32(BitConverter.GetBytes(rawData), 0);//raw値
           break;
-        case SourceType.Boolean:
-        case SourceType.Bit1:
-        case SourceType.Bit8:
+        case SourceType.DIGITAL8:
+        case SourceType.DIGITAL16:
+        case SourceType.DIGITAL32:
           if(rawData != 0)
           {
             outPutData = 1;

@@ -555,7 +555,7 @@ namespace Branoria.RapidScope.Chart
             // 無効になっているチャンネルをトリガーに設定していた場合( < NumChannels)、トリガの対象を無効化する。
             if (ChannelSetting.NumChannels < (int)TriggerSettings.Instance.TargetCh)
             {
-                TriggerSettings.Instance.TargetCh = TargetCh.Invalid;
+                TriggerSettings.Instance.TargetCh = TargetCh.Off;
             }
 
             // トリガオフセット
@@ -675,12 +675,12 @@ namespace Branoria.RapidScope.Chart
                 }
 
                 // Monitoring request: node, address, 0, channel flags.
-                var req = new uint[] { Convert.ToUInt32(Node.LSI), chSetting.Address, 0, (uint)chSetting.ChFlagValue };
+                var req = new uint[] { Convert.ToUInt32(Node.ChartPlugin), chSetting.Address, 0, (uint)chSetting.ChFlagValue };
                 _dataCom.SetMainLoopMonitoringSetting(req);
 
                 AdjustComboBoxDropDownWidth(_chSourceComboBoxList[i]);
             }
-            _dataCom.NotifyValueToOtherNode(Node.LSI, Node.Tracer, uint.MaxValue, uint.MaxValue);
+            _dataCom.NotifyValueToOtherNode(Node.ChartPlugin, Node.LsiPlugin, uint.MaxValue, uint.MaxValue);
         }
 
         /// <summary>
@@ -1014,7 +1014,7 @@ namespace Branoria.RapidScope.Chart
                             for (int i = 0; i < ChannelSetting.NumChannels; i++)
                             {
                                 var type = ChannelSettings.Instance[i].Type;
-                                var freeRunMode = (type == SourceType.Current || type == SourceType.Voltage);
+                                var freeRunMode = (type == SourceType.BFLOAT16 || type == SourceType.FLOAT32);
                                 // Bit i is set when channel i is in a free-run type, Current or
                                 // Voltage. Example: ch0 and ch2 free-run give flag 0b101.
                                 flag |= (freeRunMode ? (uint)(1 << i) : 0);
@@ -1028,7 +1028,7 @@ namespace Branoria.RapidScope.Chart
                         else
                         {
                             var type = ChannelSettings.Instance[chIndex].Type;
-                            var freeRunMode = (type == SourceType.Current || type == SourceType.Voltage);
+                            var freeRunMode = (type == SourceType.BFLOAT16 || type == SourceType.FLOAT32);
                             // 単一chの信号を出力する場合
                             chartObject.SaveCsvFile(
                                 csvFilePath,

@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Settings;
 
 using Branoria.RapidScope.Plugin;
 using Branoria.RapidScope.FpgaCom;
 
-using MtProxyCommon.DataAccessModule;
 
 using Branoria.UiComponents;
 
@@ -24,7 +22,7 @@ namespace Branoria.RapidScope.Chart
         /// </summary>
         private void AdjustOffsetTrackbar()
         {
-            offsetMultiPointerTrackbar.TickMarkMargin = ChartSettings.Instance.YAxisMaxPixelPosition;
+            offsetMultiPointerTrackbar.TickMarkMargin = (float)ChartSettings.Instance.YAxisMaxPixelPosition;
         }
 
         /// <summary>
@@ -206,9 +204,9 @@ namespace Branoria.RapidScope.Chart
                 otherOptionRollModeComboBox.Enabled = true;
                 otherOptionRollModeLabel.Enabled = true;
                 otherOptionRollModeComboBox.SelectedItem = ChartSettings.Instance.RollModeValue.ToString();
-                if (ChartSettings.Instance.RollMode != RollMode.Off && TriggerSettings.Instance.TargetCh != TargetCh.NONE)
+                if (ChartSettings.Instance.RollMode != RollMode.Off && TriggerSettings.Instance.TargetCh != TargetCh.Off)
                 {
-                    triggerChannelComboBox.SelectedItem = TargetCh.NONE.ToString();
+                    triggerChannelComboBox.SelectedItem = TargetCh.Off.ToString();
                 }
             }
             else
@@ -377,7 +375,7 @@ namespace Branoria.RapidScope.Chart
             triggerSettings.LevelPointerValue = yAxisMultiPointerTrackbar.Value;
             chart.Invalidate();
 
-            if (TargetCh.NONE != triggerSettings.TargetCh)
+            if (TargetCh.Off != triggerSettings.TargetCh)
             {
                 ChartSettings chartSettings = ChartSettings.Instance;
                 ChannelSetting chanSetting = ChannelSettings.Instance[(int)triggerSettings.TargetCh];
@@ -405,7 +403,7 @@ namespace Branoria.RapidScope.Chart
 
         private void DrawTriggerLevelLine(PaintEventArgs e)
         {
-            if (TargetCh.NONE != TriggerSettings.Instance.TargetCh)
+            if (TargetCh.Off != TriggerSettings.Instance.TargetCh)
             {
                 // The names are swapped (xmin holds the Maximum pixel), but the line spans the
                 // full plot width either way.
@@ -427,7 +425,7 @@ namespace Branoria.RapidScope.Chart
             // Items are parsed as TargetCh names. Text that does not match a member makes
             // Enum.Parse throw.
             triggerSettings.TargetCh = (TargetCh)Enum.Parse(typeof(TargetCh), triggerChannelComboBox.SelectedItem.ToString());
-            if (triggerSettings.TargetCh != TargetCh.NONE)
+            if (triggerSettings.TargetCh != TargetCh.Off)
             {
                 triggerInfoPanel.Visible = true;
                 xAxisMultiPointerTrackbar.PointerVisible = true;
@@ -467,7 +465,7 @@ namespace Branoria.RapidScope.Chart
         private void triggerTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is Edge. Any other index means ShutDown.
-            TriggerSettings.Instance.Type = (triggerTypeComboBox.SelectedIndex == 0) ? TriggerType.Edge : TriggerType.ShutDown;
+            TriggerSettings.Instance.Type = (triggerTypeComboBox.SelectedIndex == 0) ? TriggerType.Positive : TriggerType.Negative;
         }
 
         private void triggerModeComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -517,8 +515,8 @@ namespace Branoria.RapidScope.Chart
         /// </summary>
         private void AdjustTriggerTrackbar()
         {
-            xAxisMultiPointerTrackbar.TickMarkMargin = ChartSettings.Instance.XAxisMinPixelPosition + 1;
-            yAxisMultiPointerTrackbar.TickMarkMargin = ChartSettings.Instance.YAxisMaxPixelPosition + 1;
+            xAxisMultiPointerTrackbar.TickMarkMargin = (float)ChartSettings.Instance.XAxisMinPixelPosition + 1;
+            yAxisMultiPointerTrackbar.TickMarkMargin = (float)ChartSettings.Instance.YAxisMaxPixelPosition + 1;
         }
 
         /// <summary>
@@ -735,7 +733,7 @@ namespace Branoria.RapidScope.Chart
             // The cursor channel is parsed from the item text like the trigger channel, so the
             // items must be TargetCh names.
             chartSettings.CursorCh = (TargetCh)Enum.Parse(typeof(TargetCh), otherOptionCursorComboBox.SelectedItem.ToString());
-            if (chartSettings.CursorCh != TargetCh.NONE)
+            if (chartSettings.CursorCh != TargetCh.Off)
             {
                 int ch = (int)chartSettings.CursorCh;
                 cursorInfoPanel.Visible = true;
@@ -808,7 +806,7 @@ namespace Branoria.RapidScope.Chart
         {
             ChartSettings chartSettings = ChartSettings.Instance;
             FpgaCom.FpgaSettings fpgaSettings = FpgaCom.FpgaSettings.Instance;
-            if (chartSettings.CursorCh != TargetCh.NONE)
+            if (chartSettings.CursorCh != TargetCh.Off)
             {
                 // Cursor values are in data samples. MsPerNbdData converts them to milliseconds.
                 double x1 = cursorX1.Value * fpgaSettings.MsPerNbdData;
@@ -829,7 +827,7 @@ namespace Branoria.RapidScope.Chart
         private void UpdateCursorYInfo()
         {
             ChartSettings chartSettings = ChartSettings.Instance;
-            if (chartSettings.CursorCh != TargetCh.NONE)
+            if (chartSettings.CursorCh != TargetCh.Off)
             {
                 ChannelSetting chanSetting = ChannelSettings.Instance[(int)chartSettings.CursorCh];
                 // This uses the same unit conversion as the trigger level label: remove the

@@ -3,15 +3,9 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using UiComponents;
 
-using Branoria.RapidScope.Fpga;
-using Branoria.RapidScope.Fpga.FpgaCommunication;
 using Branoria.RapidScope.FpgaCom;
-using Branoria.RapidScope.IniFile;
-using Branoria.RapidScope.Log;
 using Branoria.RapidScope.Plugin;
-using Branoria.RapidScope.ThreadIntervention;
 
 namespace Branoria.RapidScope.Chart
 {
@@ -35,11 +29,11 @@ namespace Branoria.RapidScope.Chart
             // under the new mode.
             _rollModeChartFilled = false;
             if (ChartSettings.Instance.RollMode != RollMode.Off &&
-                TriggerSettings.Instance.TargetCh != TargetCh.Hidden)
+                TriggerSettings.Instance.TargetCh != TargetCh.Off)
             {
                 // Rolling turns off channel triggering. Setting the combo box rather than the
                 // setting keeps the drop-down showing Hidden.
-                triggerChannelComboBox.SelectedItem = TargetCh.Hidden.ToString();
+                triggerChannelComboBox.SelectedItem = TargetCh.Off.ToString();
             }
         }
 

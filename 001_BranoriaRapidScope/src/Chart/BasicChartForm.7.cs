@@ -6,18 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using RSCommon;
-using SerialCommon;
-using ChartUtils;
-using SettingUtils;
-using FileUtils;
 using Branoria.UiComponents;
 using System.Net.Sockets;
-using Branoria.RapidScope.RegisterSettings;
-using static Branoria.RapidScope.Serial2.ConnectionPortSettings;
 using Branoria.RapidScope.Plugin;
-using Branoria.RapidScope.Serial2;
-using Branoria.RapidScope.Serial;
 using System.Runtime.Versioning;
 
 namespace Branoria.RapidScope.Chart
@@ -945,10 +936,10 @@ namespace Branoria.RapidScope.Chart
             this.yAxisMultiPointerTrackbar.NumOfMinorTickMark = 0;
             this.yAxisMultiPointerTrackbar.Orientation = System.Windows.Forms.Orientation.Vertical;
             this.yAxisMultiPointerTrackbar.PointerColor = System.Drawing.Color.DarkCyan;
-            this.yAxisMultiPointerTrackbar.PointerDirection = UiComponents.PointerDirection.Down;
+            this.yAxisMultiPointerTrackbar.PointerDirection = UiComponents.PointerDirection.BottomRight;
             this.yAxisMultiPointerTrackbar.PointerDistance = -15;
             this.yAxisMultiPointerTrackbar.PointerSize = 20;
-            this.yAxisMultiPointerTrackbar.PointerStyle = UiComponents.PointerStyle.Circle;
+            this.yAxisMultiPointerTrackbar.PointerStyle = UiComponents.PointerStyle.Pentagon;
             this.yAxisMultiPointerTrackbar.PointerText = null;
             this.yAxisMultiPointerTrackbar.PointerTextColor = System.Drawing.Color.White;
             this.yAxisMultiPointerTrackbar.PointerTextFont = new System.Drawing.Font("Arial", 8F);
@@ -974,7 +965,7 @@ namespace Branoria.RapidScope.Chart
             this.cursorY1.Color = Color.Black;
             this.cursorY1.Distance = -15;
             this.cursorY1.Size = 20;
-            this.cursorY1.Style = UiComponents.PointerStyle.SquareText;
+            this.cursorY1.Style = UiComponents.PointerStyle.Pentagon;
             this.cursorY1.Text = "1";
             this.cursorY1.TextColor = System.Drawing.Color.White;
             this.cursorY1.TextFont = new System.Drawing.Font("Arial", 8F);
@@ -988,7 +979,7 @@ namespace Branoria.RapidScope.Chart
             this.cursorY2.Color = Color.Black;
             this.cursorY2.Distance = -15;
             this.cursorY2.Size = 20;
-            this.cursorY2.Style = UiComponents.PointerStyle.SquareText;
+            this.cursorY2.Style = UiComponents.PointerStyle.Pentagon;
             this.cursorY2.Text = "2";
             this.cursorY2.TextColor = System.Drawing.Color.White;
             this.cursorY2.TextFont = new System.Drawing.Font("Arial", 8F);
@@ -1016,7 +1007,7 @@ namespace Branoria.RapidScope.Chart
             this.offsetMultiPointerTrackbar.NumOfMinorTickMark = 0;
             this.offsetMultiPointerTrackbar.Orientation = System.Windows.Forms.Orientation.Vertical;
             this.offsetMultiPointerTrackbar.PointerColor = System.Drawing.Color.OrangeRed;
-            this.offsetMultiPointerTrackbar.PointerDirection = UiComponents.PointerDirection.Up;
+            this.offsetMultiPointerTrackbar.PointerDirection = UiComponents.PointerDirection.TopLeft;
             this.offsetMultiPointerTrackbar.PointerDistance = 5;
             this.offsetMultiPointerTrackbar.PointerSize = 10;
             this.offsetMultiPointerTrackbar.PointerStyle = UiComponents.PointerStyle.Triangle;
@@ -1177,10 +1168,10 @@ namespace Branoria.RapidScope.Chart
             this.xAxisMultiPointerTrackbar.NumOfMinorTickMark = 0;
             this.xAxisMultiPointerTrackbar.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.xAxisMultiPointerTrackbar.PointerColor = System.Drawing.Color.DarkCyan;
-            this.xAxisMultiPointerTrackbar.PointerDirection = UiComponents.PointerDirection.Down;
+            this.xAxisMultiPointerTrackbar.PointerDirection = UiComponents.PointerDirection.BottomRight;
             this.xAxisMultiPointerTrackbar.PointerDistance = -15;
             this.xAxisMultiPointerTrackbar.PointerSize = 20;
-            this.xAxisMultiPointerTrackbar.PointerStyle = UiComponents.PointerStyle.Circle;
+            this.xAxisMultiPointerTrackbar.PointerStyle = UiComponents.PointerStyle.Pentagon;
             this.xAxisMultiPointerTrackbar.PointerText = null;
             this.xAxisMultiPointerTrackbar.PointerTextColor = System.Drawing.Color.Black;
             this.xAxisMultiPointerTrackbar.PointerTextFont = new System.Drawing.Font("Arial", 8F);

@@ -39,7 +39,7 @@ namespace Branoria.RapidScope.Chart
             this.cursorX1.Color = Color.Black;
             this.cursorX1.Distance = -15;
             this.cursorX1.Size = 20;
-            this.cursorX1.Style = Branoria.UiComponents.PointerStyle.TriangleLeftDown;
+            this.cursorX1.Style = Branoria.UiComponents.PointerStyle.Triangle;
             this.cursorX1.Text = "1";
             this.cursorX1.TextColor = Color.White;
             this.cursorX1.TextFont = new Font("Arial", 8f);
@@ -52,7 +52,7 @@ namespace Branoria.RapidScope.Chart
             this.cursorX2.Color = Color.Black;
             this.cursorX2.Distance = -15;
             this.cursorX2.Size = 20;
-            this.cursorX2.Style = Branoria.UiComponents.PointerStyle.TriangleLeftDown;
+            this.cursorX2.Style = Branoria.UiComponents.PointerStyle.Triangle;
             this.cursorX2.Text = "2";
             this.cursorX2.TextColor = Color.White;
             this.cursorX2.TextFont = new Font("Arial", 8f);

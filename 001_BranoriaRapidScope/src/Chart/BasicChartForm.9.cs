@@ -5,8 +5,6 @@
 /// </summary>
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using UiComponents;
-using Settings;
 using System.Drawing.Drawing2D;
 using System.Collections.Concurrent;
 using Branoria.RapidScope.Plugin;

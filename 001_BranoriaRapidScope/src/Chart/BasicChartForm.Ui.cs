@@ -343,17 +343,17 @@ namespace Branoria.RapidScope.Chart
 			// in the order written here, so reordering entries changes the order in the drop-down.
 			_sourceTypeSizeTable = new Dictionary<SourceType, uint>()
 			{
-				{ SourceType.Int8,        1 },
-				{ SourceType.UInt8,       1 },
-				{ SourceType.Int16,       2 },
-				{ SourceType.UInt16,      2 },
-				{ SourceType.Int32,       4 },
-				{ SourceType.UInt32,      4 },
-				{ SourceType.Float16,     2 },
-				{ SourceType.Float32,     4 },
-				{ SourceType.Binary1Ch,   1 },
-				{ SourceType.Binary2Ch,   2 },
-				{ SourceType.Binary4Ch,   4 },
+				{ SourceType.INT8,        1 },
+				{ SourceType.UINT8,       1 },
+				{ SourceType.INT16,       2 },
+				{ SourceType.UINT16,      2 },
+				{ SourceType.INT32,       4 },
+				{ SourceType.UINT32,      4 },
+				{ SourceType.BFLOAT16,     2 },
+				{ SourceType.FLOAT32,     4 },
+				{ SourceType.DIGITAL8,   1 },
+				{ SourceType.DIGITAL16,   2 },
+				{ SourceType.DIGITAL32,   4 },
 			};
 
 			for (int ch = 0; ch < ChannelSetting.NumChannels; ch++)

@@ -49,22 +49,22 @@ namespace Branoria.RapidScope.Chart
         /// <summary>
         /// 受信したデータを書き込む領域
         /// </summary>
-        private readonly ChartPoints[] _receivedChartData = new ChartPoints[ChannelSetting.NumChannels];
+        private readonly ChartPoints[] _receivedChartData;
 
         /// <summary>
         /// データファイル読み込みで展開したデータを格納する領域
         /// </summary>
-        private readonly List<ChartPoint>[] _chartDataFromFile = new List<ChartPoint>[ChannelSetting.NumChannels];
+        private readonly List<ChartPoint>[] _chartDataFromFile;
 
         /// <summary>
         /// Drawチャート処理で使用するデータ領域
         /// </summary>
-        private readonly List<ChartPoint>[] _drawData = new List<ChartPoint>[ChannelSetting.NumChannels];
+        private readonly List<ChartPoint>[] _drawData;
 
         /// <summary>
         /// チャートアベレージ設定時の計算後データを格納する領域
         /// </summary>
-        private IList<ChartPoint>[] _averageDrawData = new List<ChartPoint>[ChannelSetting.NumChannels];
+        private IList<ChartPoint>[] _averageDrawData;
 
         /// <summary>
         /// トリガー機能のインスタンス
@@ -584,6 +584,10 @@ namespace Branoria.RapidScope.Chart
             // depends on ChartMaxDataSize.
             ChannelSettings.Instance.RestoreSettings(SettingClass.SettingFilePathUser, true);
             ChartSettings.Instance.RestoreSettings(SettingClass.SettingFilePathUser, true);
+            _receivedChartData = new ChartPoints[ChannelSetting.NumChannels];
+            _chartDataFromFile = new List<ChartPoint>[ChannelSetting.NumChannels];
+            _drawData = new List<ChartPoint>[ChannelSetting.NumChannels];
+            _averageDrawData = new List<ChartPoint>[ChannelSetting.NumChannels];
 
             //各チャンネル受信バッファを作成
             for (int i = 0; i < ChannelSetting.NumChannels; i++)
@@ -690,7 +694,7 @@ namespace Branoria.RapidScope.Chart
             // In roll mode with a draw interval longer than the roll threshold, the chart redraws
             // on elapsed time alone, whether or not enough samples have arrived. TimeOfDay resets
             // at midnight, so the subtraction can go negative once per day.
-            if (ChartSettings.Instance.RollMode != ChartSettings.RollModeEnum.None
+            if (ChartSettings.Instance.RollMode != RollMode.Off
                 && ChartSettings.Instance.RollModeThresholdMs < ChartSettings.Instance.GetChartDrawInterval())
             {
                 double now = DateTime.Now.TimeOfDay.TotalMilliseconds;
@@ -708,12 +712,12 @@ namespace Branoria.RapidScope.Chart
                     // points. Without one (TargetCh == -1), a single screen width of GetChartXLen
                     // points is enough. One enabled channel meeting the rule is enough to return
                     // true.
-                    if (TriggerSettings.Instance.TargetCh != -1
+                    if (TriggerSettings.Instance.TargetCh != TargetCh.Off
                         && ChartSettings.Instance.ChartDesirableDataSize < _receivedChartData[i].Count)
                     {
                         return true;
                     }
-                    else if (TriggerSettings.Instance.TargetCh == -1
+                    else if (TriggerSettings.Instance.TargetCh == TargetCh.Off
                         && ChartSettings.Instance.GetChartXLen() <= _receivedChartData[i].Count)
                     {
                         return true;
