@@ -1,0 +1,116 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Branoria.RapidScope;
+using Branoria.RapidScope.Plugin;
+using Branoria.RapidScope.Settings;
+using Xunit;
+
+namespace RapidScope.Tests
+{
+    public class MainFormTests : IClassFixture<AppFixture>
+    {
+        private readonly AppFixture _app;
+
+        public MainFormTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void StartsWithThePluginsAgainstTheStandIn()
+        {
+            Assert.True(File.Exists(SettingClass.SettingFilePathUser));
+            _app.Ui(() =>
+            {
+                Assert.Equal("RapidScope", _app.Form.Text);
+                Assert.Equal("Running", AppFixture.Field<ToolStripLabel>(_app.Form, "statusToolStripLabel").Text);
+                var csvItems = AppFixture.Field<ToolStripMenuItem>(_app.Form, "csvFileToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Select(item => item.Text);
+                Assert.Equal(new[] { "Ch0", "Ch1", "Ch2", "Ch3", "Ch4", "Ch5", "Ch6", "Ch7", "All channels" }, csvItems);
+                var split = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer");
+                Assert.IsAssignableFrom<ILsiForm>(split.Panel1.Controls[0]);
+                Assert.IsAssignableFrom<IChartForm>(split.Panel2.Controls[0]);
+            });
+        }
+
+        private System.Collections.Generic.List<string> InitCommunication(out bool accepted)
+        {
+            bool result = true;
+            var messages = _app.Ui(() =>
+            {
+                // An answer that came after its wait timed out (a slow first start) stays behind.
+                AppFixture.Field<System.Collections.IDictionary>(_app.Form, "_specialApiResponseTable").Clear();
+                result = (bool)AppFixture.Call(_app.Form, "InitCommunication");
+            });
+            accepted = result;
+            return messages;
+        }
+
+        [Fact]
+        public void RefusesAnUnsupportedServerVersionOrInterfaceType()
+        {
+            var target = _app.Server.Target;
+            bool accepted;
+            try
+            {
+                target.ServerVersion = 2000000;
+                var messages = InitCommunication(out accepted);
+                Assert.False(accepted);
+                Assert.Contains("MtProxy version 02.00.00.00 is not supported", Assert.Single(messages));
+
+                target.ServerVersion = 1020300;
+                target.InterfaceType = InterfaceType.UsbDebugIF;
+                messages = InitCommunication(out accepted);
+                Assert.False(accepted);
+                Assert.Contains("(UsbDebugIF) is not supported", Assert.Single(messages));
+            }
+            finally
+            {
+                target.ServerVersion = 1020300;
+                target.InterfaceType = InterfaceType.Dic_I2C;
+            }
+        }
+
+        private Control Lsi(string name)
+        {
+            var lsi = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer").Panel1.Controls[0];
+            return (Control)lsi.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lsi);
+        }
+
+        [Fact]
+        public void LsiFormReadsBackWhatItWroteAndKeepsArmAlignment()
+        {
+            var messages = _app.Ui(() =>
+            {
+                Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
+                ((ComboBox)Lsi("memoryWriteDataSize1ComboBox")).SelectedItem = "2";
+                Lsi("memoryWriteData1TextBox").Text = "0x1234BEEF";
+                ((Button)Lsi("memoryWrite1Button")).PerformClick();
+                Lsi("memoryReadAddress1ComboBox").Text = "20000100";
+                ((ComboBox)Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "4";
+                ((Button)Lsi("memoryRead1Button")).PerformClick();
+            });
+            Assert.Empty(messages);
+            _app.Ui(() =>
+            {
+                Assert.Equal("0xBEEF", Lsi("memoryWriteData1TextBox").Text);
+                Assert.Equal("0x0000BEEF", Lsi("memoryReadData1TextBox").Text);
+            });
+
+            // A misaligned 4-byte read is refused; an address that is not hex resets the box.
+            messages = _app.Ui(() =>
+            {
+                Lsi("memoryReadAddress1ComboBox").Text = "0x20000102";
+                ((Button)Lsi("memoryRead1Button")).PerformClick();
+            });
+            Assert.Contains("4-byte data should be aligned by 4.", Assert.Single(messages));
+            messages = _app.Ui(() =>
+            {
+                Lsi("memoryReadAddress1ComboBox").Text = "not hex";
+                ((Button)Lsi("memoryRead1Button")).PerformClick();
+                Assert.Equal("0x00000000", Lsi("memoryReadAddress1ComboBox").Text);
+            });
+            Assert.Empty(messages);
+        }
+    }
+}
