@@ -49,8 +49,8 @@ namespace Branoria.MtProxy.Stub
                 _samples = new SamplingDataList();
                 _steps = _clock.ElapsedMilliseconds;
                 _time = 0;
-                WriteLocked(AmplitudeAddress, 1000, 2);
-                WriteLocked(PeriodAddress, 100, 2);
+                WriteLocked(AmplitudeAddress, 40, 2);
+                WriteLocked(PeriodAddress, 20, 2);
             }
         }
 
