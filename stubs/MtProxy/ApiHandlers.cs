@@ -338,7 +338,7 @@ namespace Branoria.MtProxy.Stub
                     while (!queue.IsAddingCompleted)
                     {
                         IStreamResult report;
-                        if (!MtProxyServer.ErrorReports.TryTake(out report, MtProxyConstants.ReportNoErrorInterval))
+                        if (!((SimulatedTarget)interfaceController).ErrorReports.TryTake(out report, MtProxyConstants.ReportNoErrorInterval))
                         {
                             report = new ErrorReportForStreamQueue((uint)ErrorCode.NoError, 0, null);
                         }

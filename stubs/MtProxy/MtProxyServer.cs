@@ -2,7 +2,6 @@
 // in big-endian words. Single and special requests get a status word and the handler's records,
 // then the connection closes; stream requests get Ok and then data until the client goes away.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -17,11 +16,6 @@ namespace Branoria.MtProxy.Stub
 {
     public class MtProxyServer
     {
-        /// <summary>
-        /// Error reports waiting for the ReceiveErrorReport stream.
-        /// </summary>
-        public static readonly BlockingCollection<IStreamResult> ErrorReports = new BlockingCollection<IStreamResult>();
-
         private readonly List<IMtProxySingleApiHandler> _singleHandlers = MtProxyUtil.CreateSingleApiHandlerList(typeof(MtProxyServer));
         private readonly List<IMtProxySpecialApiHandler> _specialHandlers = MtProxyUtil.CreateSpecialApiHandlerList(typeof(MtProxyServer));
         private readonly List<IMtProxyStreamApiHandler> _streamHandlers = MtProxyUtil.CreateStreamApiHandlerList(typeof(MtProxyServer));
@@ -163,7 +157,7 @@ namespace Branoria.MtProxy.Stub
         public void ReportError(ErrorCode code, string message)
         {
             Console.WriteLine("MtProxy: {0}: {1}", code, message);
-            ErrorReports.Add(new ErrorReportForStreamQueue((uint)code, (uint)Interlocked.Increment(ref _errorReportNumber), message));
+            Target.ErrorReports.Add(new ErrorReportForStreamQueue((uint)code, (uint)Interlocked.Increment(ref _errorReportNumber), message));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the debug board behind MtProxy: a target memory that reads back what was written,
 // and a small firmware that updates a few variables (named in target.map) every sample period.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Branoria.MtProxy.Common;
@@ -33,6 +34,11 @@ namespace Branoria.MtProxy.Stub
         public InterfaceType InterfaceType { get; set; } = InterfaceType.Dic_I2C;
         public CpuType CpuType { get; set; } = CpuType.Arm;
         public uint RtlVersion { get; set; } = 0x00010200;
+
+        /// <summary>
+        /// Error reports waiting for the ReceiveErrorReport stream.
+        /// </summary>
+        public BlockingCollection<IStreamResult> ErrorReports { get; } = new BlockingCollection<IStreamResult>();
 
         public SimulatedTarget()
         {

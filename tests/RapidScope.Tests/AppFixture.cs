@@ -13,6 +13,9 @@ using Xunit;
 
 namespace RapidScope.Tests
 {
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppFixture> { }
+
     /// <summary>
     /// The program as Program.Main joins it: settings restored, the main window running on a UI
     /// thread of its own against the stand-in. Message boxes are answered and their texts kept.

@@ -8,7 +8,8 @@ using Xunit;
 
 namespace RapidScope.Tests
 {
-    public class MainFormTests : IClassFixture<AppFixture>
+    [Collection("App")]
+    public class MainFormTests
     {
         private readonly AppFixture _app;
 
