@@ -256,9 +256,9 @@ namespace Branoria.RapidScope.Chart
                         // stored as a point with no sample.
                         if( int.TryParse( values[1], out value ) )
                         {
-                            // Loaded points carry only RawData; TypedData is 0, so SaveCsvFile on
-                            // this list writes 0 for every value.
-                            _chartData.Add( new ChartPoint( timecount, value ) );
+                            // The value read is both the raw and the typed data, since the chart
+                            // draws the typed data.
+                            _chartData.Add( new ChartPoint( timecount, value ) { TypedData = value } );
                         }
                         else
                         {

@@ -61,7 +61,7 @@ namespace RapidScope.Tests
             var messages = _app.Ui(() => read = (bool)AppFixture.Call(_chart, "ReadChartDataFromCsvFile", 1, path));
             Assert.True(read);
             Assert.Empty(messages);
-            _app.Ui(() => Assert.Equal(new int?[] { 5, -3 }, AppFixture.Field<List<ChartPoint>[]>(_chart, "_chartDataFromFile")[1].Select(p => p.RawData)));
+            _app.Ui(() => Assert.Equal(new int?[] { 5, -3 }, AppFixture.Field<List<ChartPoint>[]>(_chart, "_chartDataFromFile")[1].Select(p => (int?)p.TypedData)));
 
             File.WriteAllText(path, "Other,1.0,x,99999,1\n0,1\n");
             messages = _app.Ui(() => read = (bool)AppFixture.Call(_chart, "ReadChartDataFromCsvFile", 1, path));
