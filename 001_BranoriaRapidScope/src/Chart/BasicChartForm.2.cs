@@ -491,7 +491,7 @@ namespace Branoria.RapidScope.Chart {
         for (uint i = 0; i < dataCnt; i++) {
           var data = drawData[chCount][(int)i];
           if (data.RawData != null) {
-            _averageBuf[chCount][_chartDataBufIndex].Add(i, data.RawData.Value);
+            _averageBuf[chCount][_chartDataBufIndex].Add(i, (int)data.TypedData);
           }
         }
 
@@ -507,7 +507,7 @@ namespace Branoria.RapidScope.Chart {
           }
 
           avg = avg / averagedDataCount;
-          returnValue[chCount].Add(new ChartPoint(drawData[chCount][(int)i].TimeCount, avg));
+          returnValue[chCount].Add(new ChartPoint(drawData[chCount][(int)i].TimeCount, avg) { TypedData = avg });
         }
       }
 
