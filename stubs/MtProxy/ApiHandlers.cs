@@ -102,7 +102,9 @@ namespace Branoria.MtProxy.Stub
 
             public override bool IsMyApi(InterfaceType interfaceType, ApiType apiType, uint apiId)
             {
-                return apiType == ApiType.Special && System.Enum.IsDefined(typeof(BuiltinSpecialApiId), (int)apiId);
+                var id = (BuiltinSpecialApiId)apiId;
+                return apiType == ApiType.Special && (id == BuiltinSpecialApiId.RegisterApiPlugin || id == BuiltinSpecialApiId.UnregisterApiPlugin
+                    || id == BuiltinSpecialApiId.WriteLog || id == BuiltinSpecialApiId.RegisterApiPlugin2);
             }
 
             public SpecialResultQueue HandleSpecialApi(IInterfaceController interfaceController, uint apiToken, IArgStream args)
