@@ -43,11 +43,20 @@ namespace RapidScope.Tests
                     Assert.True(counters.Last().TypedData > counters.First().TypedData);
                     Assert.Equal(SimulatedTarget.ClocksPerSample, counters[1].TimeCount - counters[0].TimeCount);
                     Assert.DoesNotContain(buffers[3].ToList(), p => p.RawData.HasValue);
+
+                    // Averaged points keep the values that the chart draws.
+                    AppFixture.Field<ComboBox>(_chart, "otherOptionAverageComboBox").SelectedItem = "4";
                 });
+                Thread.Sleep(1000);
+                _app.Ui(() => Assert.Contains(AppFixture.Field<IList<ChartPoint>[]>(_chart, "_averageDrawData")[2], p => p.TypedData > 0));
             }
             finally
             {
-                _app.Ui(() => AppFixture.Call(_chart, "SetGraphEnable", 2, false));
+                _app.Ui(() =>
+                {
+                    AppFixture.Field<ComboBox>(_chart, "otherOptionAverageComboBox").SelectedItem = "Off";
+                    AppFixture.Call(_chart, "SetGraphEnable", 2, false);
+                });
             }
         }
 
