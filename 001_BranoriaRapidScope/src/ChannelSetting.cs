@@ -13,7 +13,7 @@ namespace Branoria.RapidScope
 {
     /// <summary>
     /// Settings for one chart channel, stored under the "Channel" INI section with keys prefixed by
-    /// the ChIndex name, for example "Ch3.Color". Each setter raises a change notification only
+    /// the ChIndex name, for example "CH3.Color". Each setter raises a change notification only
     /// when the value actually changes.
     /// </summary>
     public class ChannelSetting : SettingClass

@@ -252,13 +252,21 @@ namespace Branoria.RapidScope.Chart
                         lastTimeCount = timecount;
 
                         int value;
-                        // A value that does not parse as an int, including an empty field, is
-                        // stored as a point with no sample.
+                        float fvalue;
+                        // A value that parses neither as an int nor as a float, including an
+                        // empty field, is stored as a point with no sample.
                         if( int.TryParse( values[1], out value ) )
                         {
                             // The value read is both the raw and the typed data, since the chart
                             // draws the typed data.
                             _chartData.Add( new ChartPoint( timecount, value ) { TypedData = value } );
+                        }
+                        else if( float.TryParse( values[1], out fvalue ) )
+                        {
+                            // A float, as written for float types, is kept as the bit pattern that
+                            // the chart converts back for those types.
+                            uint bits = BitConverter.ToUInt32( BitConverter.GetBytes( fvalue ), 0 );
+                            _chartData.Add( new ChartPoint( timecount, (int)bits ) { TypedData = bits } );
                         }
                         else
                         {

@@ -48,7 +48,8 @@ namespace Branoria.RapidScope.Settings
 
                     _variableTable = MapfileParser.GetVariableTable(_mapFile);
                     List<string> var_names =new List<string>();
-                    foreach (var row in _variableTable)
+                    // A format that no parser knows gives no table, and so no variable names.
+                    foreach (var row in _variableTable ?? new ParseResult())
                     {
                         // Column 0 of each parsed row is the variable name; lookups in
                         // GetVariableFieldValue match on the same column.

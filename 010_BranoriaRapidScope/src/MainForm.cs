@@ -3,6 +3,7 @@ using Branoria.RapidScope.FpgaCom;
 using Branoria.RapidScope.Plugin;
 using Branoria.RapidScope.Settings;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -26,8 +27,8 @@ namespace Branoria.RapidScope
         private Util.LogForm _logForm = null;
         private IDataCommunication _dataCom;
         private readonly BuiltinApiAccessor _builtinApiAccessor;
-        private Dictionary<BuiltinSpecialApiId, ResponseData?> _specialApiResponseTable;
-        private Dictionary<BuiltinSingleApiId, ResponseData?> _singleApiResponseTable;
+        private ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?> _specialApiResponseTable;
+        private ConcurrentDictionary<BuiltinSingleApiId, ResponseData?> _singleApiResponseTable;
         /// <summary>
         /// Counts clicks on the status label; past _debugClickCountThishold both sub forms are
         /// forced open.
@@ -99,8 +100,8 @@ namespace Branoria.RapidScope
 
 
             // Initialize other private objects
-            _specialApiResponseTable = new Dictionary<BuiltinSpecialApiId, ResponseData?>();
-            _singleApiResponseTable = new Dictionary<BuiltinSingleApiId, ResponseData?>();
+            _specialApiResponseTable = new ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?>();
+            _singleApiResponseTable = new ConcurrentDictionary<BuiltinSingleApiId, ResponseData?>();
             _builtinApiAccessor = new BuiltinApiAccessor();
         }
 
@@ -162,7 +163,7 @@ namespace Branoria.RapidScope
                 {
                     // API response is received.
                     response = _specialApiResponseTable[apiId].Value;
-                    _specialApiResponseTable.Remove(apiId);
+                    _specialApiResponseTable.TryRemove(apiId, out _);
                 }
                 else
                 {
@@ -219,7 +220,7 @@ namespace Branoria.RapidScope
                 {
                     // API response is received.
                     response = _singleApiResponseTable[apiId].Value;
-                    _singleApiResponseTable.Remove(apiId);
+                    _singleApiResponseTable.TryRemove(apiId, out _);
                 }
                 else
                 {
@@ -274,7 +275,7 @@ namespace Branoria.RapidScope
             _builtinApiAccessor.GetServerVersion(Node.RapidScope, Node.RapidScope);
             ResponseData? response = WaitForSpecialApiResponse(BuiltinSpecialApiId.GetServerVersion).Result;
 
-            // On timeout the accessor's waiting state is cleared and the ErrorQuery response is
+            // On timeout the accessor's waiting state is cleared and the RescueFromWaitingState response is
             // awaited only to take it out of the table. Its value is replaced by the retry below,
             // and a second timeout throws.
             if (response == null)
@@ -705,10 +706,11 @@ namespace Branoria.RapidScope
             try
             {
                 // The three parts read the same file in turn. If a later one throws, the earlier
-                // ones stay restored and only the message is shown.
+                // ones stay restored and only the message is shown. The LSI settings hold the map
+                // file, which the chart's channel sources are checked against, so they come first.
                 ApplicationSettings.Instance.RestoreSettings(settingFilePath, fullRestore);
-                _chartForm.RestoreSettings(settingFilePath, fullRestore);
                 _lsiSettings.RestoreSettings(settingFilePath, fullRestore);
+                _chartForm.RestoreSettings(settingFilePath, fullRestore);
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -17,8 +18,8 @@ namespace Branoria.RapidScope.Lsi
         /// <summary>
         /// Receive callbacks fill this table and the Wait methods take entries out of it.
         /// </summary>
-        private readonly Dictionary<BuiltinSingleApiId, ResponseData?> _singleResponseTable;
-        private readonly Dictionary<BuiltinSpecialApiId, ResponseData?> _specialResponseTable;
+        private readonly ConcurrentDictionary<BuiltinSingleApiId, ResponseData?> _singleResponseTable;
+        private readonly ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?> _specialResponseTable;
         private List<MemoryAccessComponents> _readComponents;
         private List<MemoryAccessComponents> _writeComponents;
         private List<ComboBox> _addressCombobBoxList;
@@ -65,8 +66,8 @@ namespace Branoria.RapidScope.Lsi
             _addressCombobBoxList.Add(memoryWriteAddress1ComboBox);
             _addressCombobBoxList.Add(memoryWriteAddress2ComboBox);
             _addressComboBoxToolTip = new ToolTip();
-            _singleResponseTable = new Dictionary<BuiltinSingleApiId, ResponseData?>();
-            _specialResponseTable = new Dictionary<BuiltinSpecialApiId, ResponseData?>();
+            _singleResponseTable = new ConcurrentDictionary<BuiltinSingleApiId, ResponseData?>();
+            _specialResponseTable = new ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?>();
             _builtinApiAccessor = new BuiltinApiAccessor();
         }
 
@@ -132,7 +133,7 @@ namespace Branoria.RapidScope.Lsi
                 if (count < timeout)
                 {
                     response = _singleResponseTable[apiId];
-                    _singleResponseTable.Remove(apiId);
+                    _singleResponseTable.TryRemove(apiId, out _);
                 }
                 else
                 {
@@ -182,7 +183,7 @@ namespace Branoria.RapidScope.Lsi
                 if (count < timeout)
                 {
                     response = _specialResponseTable[apiId];
-                    _specialResponseTable.Remove(apiId);
+                    _specialResponseTable.TryRemove(apiId, out _);
                 }
                 else
                 {
@@ -377,7 +378,7 @@ namespace Branoria.RapidScope.Lsi
                         _builtinApiAccessor.ReadMemory4Byte(Node.LsiPlugin, Node.LsiPlugin, address);
                         break;
                 }
-                // Waits for the ReadMemory response. On timeout the data box keeps its old text.
+                // Waits for the ReadParameter response. On timeout the data box keeps its old text.
                 var response = WaitForSingleApiResponse(BuiltinSingleApiId.ReadParameter).Result;
                 if (response != null)
                 {

@@ -1,5 +1,6 @@
 // Stand-in for MtProxy's built-in APIs: one handler per API that the program calls, answering
 // from the simulated target. The server finds them with MtProxyUtil.Create*ApiHandlerList.
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Branoria.MtProxy.Common;
@@ -301,7 +302,8 @@ namespace Branoria.MtProxy.Stub
         /// </summary>
         public class ReceiveStreamDataHandler : Handler, IMtProxyStreamApiHandler
         {
-            public static int BatchIntervalMs = 30;
+            // As the board answers: every WaitTimeMs of the settings the program ships.
+            public static int BatchIntervalMs = 10;
 
             public ReceiveStreamDataHandler() : base(ApiType.StreamApi, (uint)BuiltinStreamApiId.ReceiveStreamData) { }
 
@@ -311,9 +313,11 @@ namespace Branoria.MtProxy.Stub
                 var queue = new StreamResultQueue();
                 Task.Run(() =>
                 {
+                    var due = Environment.TickCount;
                     while (!queue.IsAddingCompleted)
                     {
-                        Thread.Sleep(BatchIntervalMs);
+                        due += BatchIntervalMs;
+                        Thread.Sleep(Math.Max(0, due - Environment.TickCount));
                         var samples = target.TakeSamples();
                         if (samples.Count != 0 && !queue.IsAddingCompleted)
                         {

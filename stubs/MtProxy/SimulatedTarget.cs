@@ -4,6 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using Branoria.MtProxy.Common;
 using Branoria.RapidScope.Plugin;
 
@@ -134,11 +135,14 @@ namespace Branoria.MtProxy.Stub
             WriteLocked(SquareAddress, phase < 0.5 ? 1u : 0u, 1);
             WriteLocked(SineFloatAddress, BitConverter.ToUInt32(BitConverter.GetBytes((float)(amplitude * Math.Sin(2 * Math.PI * phase) / 100)), 0), 4);
 
+            // Each record takes a time slot of its own: the enabled channels share the period.
+            var enabled = Math.Max(1u, (uint)_channelSizes.Count(size => size != 0));
+            var slot = 0u;
             for (var ch = 0; ch < 8; ch++)
             {
                 if (_channelSizes[ch] != 0)
                 {
-                    _samples.Add(new SamplingData { Time = _time, Ch = 1u << ch, Data = ReadLocked(_channelAddresses[ch], _channelSizes[ch]) });
+                    _samples.Add(new SamplingData { Time = _time + slot++ * ClocksPerSample / enabled, Ch = 1u << ch, Data = ReadLocked(_channelAddresses[ch], _channelSizes[ch]) });
                 }
             }
             if (MtProxyConstants.StreamQueueSize < _samples.Count)

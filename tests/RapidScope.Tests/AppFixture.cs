@@ -25,28 +25,57 @@ namespace RapidScope.Tests
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         private readonly Thread _uiThread;
 
-        public MtProxyServer Server { get; } = new MtProxyServer(0, new SimulatedTarget());
+        public MtProxyServer Server { get; }
         public MainForm Form { get; private set; }
         public List<string> Messages { get; } = new List<string>();
+        public ManualResetEvent Shown { get; } = new ManualResetEvent(false);
 
-        public AppFixture()
+        public AppFixture() : this(new MtProxyServer(0, new SimulatedTarget()), 0)
         {
-            Server.Start();
-            var shown = new ManualResetEvent(false);
+            Assert.True(Shown.WaitOne(30000));
+        }
+
+        /// <summary>
+        /// A window of its own against server, or against port where no server is given.
+        /// </summary>
+        public static AppFixture Own(MtProxyServer server, int port = 0)
+        {
+            return new AppFixture(server, port);
+        }
+
+        private AppFixture(MtProxyServer server, int port)
+        {
+            Server = server;
+            Server?.Start();
             _uiThread = new Thread(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (sender, e) => AnswerMessageBoxes();
                 timer.Start();
                 Call(typeof(MainForm).Assembly.GetType("Branoria.RapidScope.Program"), "RestoreSettings");
-                Form = new MainForm(IPAddress.Loopback, Server.Port);
-                Form.Shown += (sender, e) => shown.Set();
+                Form = new MainForm(IPAddress.Loopback, Server?.Port ?? port);
+                Form.Shown += (sender, e) => Shown.Set();
                 Application.Run(Form);
             });
             _uiThread.SetApartmentState(ApartmentState.STA);
             _uiThread.IsBackground = true;
             _uiThread.Start();
-            Assert.True(shown.WaitOne(30000));
+        }
+
+        /// <summary>
+        /// Whether the program ended (its message loop returned) within the time.
+        /// </summary>
+        public bool Ended(int milliseconds)
+        {
+            return _uiThread.Join(milliseconds);
+        }
+
+        public List<string> MessagesSoFar()
+        {
+            lock (Messages)
+            {
+                return Messages.ToList();
+            }
         }
 
         private void AnswerMessageBoxes()
@@ -86,7 +115,8 @@ namespace RapidScope.Tests
 
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
+            var type = target as Type ?? target.GetType();
+            return (T)type.GetField(name, Any).GetValue(target is Type ? null : target);
         }
 
         public void Dispose()

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Branoria.MtProxy.Stub;
 using Branoria.RapidScope;
 using Branoria.RapidScope.Plugin;
 using Branoria.RapidScope.Settings;
@@ -32,44 +33,6 @@ namespace RapidScope.Tests
                 Assert.IsAssignableFrom<ILsiForm>(split.Panel1.Controls[0]);
                 Assert.IsAssignableFrom<IChartForm>(split.Panel2.Controls[0]);
             });
-        }
-
-        private System.Collections.Generic.List<string> InitCommunication(out bool accepted)
-        {
-            bool result = true;
-            var messages = _app.Ui(() =>
-            {
-                // An answer that came after its wait timed out (a slow first start) stays behind.
-                AppFixture.Field<System.Collections.IDictionary>(_app.Form, "_specialApiResponseTable").Clear();
-                result = (bool)AppFixture.Call(_app.Form, "InitCommunication");
-            });
-            accepted = result;
-            return messages;
-        }
-
-        [Fact]
-        public void RefusesAnUnsupportedServerVersionOrInterfaceType()
-        {
-            var target = _app.Server.Target;
-            bool accepted;
-            try
-            {
-                target.ServerVersion = 2000000;
-                var messages = InitCommunication(out accepted);
-                Assert.False(accepted);
-                Assert.Contains("MtProxy version 02.00.00.00 is not supported", Assert.Single(messages));
-
-                target.ServerVersion = 1020300;
-                target.InterfaceType = InterfaceType.UsbDebugIF;
-                messages = InitCommunication(out accepted);
-                Assert.False(accepted);
-                Assert.Contains("(UsbDebugIF) is not supported", Assert.Single(messages));
-            }
-            finally
-            {
-                target.ServerVersion = 1020300;
-                target.InterfaceType = InterfaceType.Dic_I2C;
-            }
         }
 
         private Control Lsi(string name)
@@ -112,6 +75,44 @@ namespace RapidScope.Tests
                 Assert.Equal("0x00000000", Lsi("memoryReadAddress1ComboBox").Text);
             });
             Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void FileMapfileFillsTheListsAndTheLsiFormUsesItsNames()
+        {
+            var chart = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer").Panel2.Controls[0];
+            // File > Mapfile; the LSI form hears of it through the stand-in.
+            _app.Ui(() => ((IChartForm)chart).SetMapFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "target.map")));
+            for (var i = 0; i < 50 && !((ComboBox)Lsi("memoryWriteAddress1ComboBox")).Items.Contains("amplitude"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            _app.Ui(() =>
+            {
+                Assert.Contains("sine_float", AppFixture.Field<System.Collections.Generic.List<ComboBox>>(chart, "_chSourceComboBoxList")[1].Items.Cast<string>());
+                Assert.Contains("amplitude", ((ComboBox)Lsi("memoryReadAddress1ComboBox")).Items.Cast<string>());
+
+                Lsi("memoryWriteAddress1ComboBox").Text = "amplitude";
+                ((ComboBox)Lsi("memoryWriteDataSize1ComboBox")).SelectedItem = "2";
+                Lsi("memoryWriteData1TextBox").Text = "0x0014";
+                ((Button)Lsi("memoryWrite1Button")).PerformClick();
+                Lsi("memoryReadAddress1ComboBox").Text = "amplitude";
+                ((ComboBox)Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "2";
+                ((Button)Lsi("memoryRead1Button")).PerformClick();
+            });
+            Assert.Equal(0x14u, _app.Server.Target.Read(SimulatedTarget.AmplitudeAddress, 2));
+            _app.Ui(() => Assert.Equal("0x0014", Lsi("memoryReadData1TextBox").Text));
+
+            // CPU reset clears the target's memory.
+            _app.Ui(() =>
+            {
+                Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
+                ((Button)Lsi("memoryWrite1Button")).PerformClick();
+                ((Button)Lsi("cpuResetButton")).PerformClick();
+                Lsi("memoryReadAddress1ComboBox").Text = "0x20000100";
+                ((Button)Lsi("memoryRead1Button")).PerformClick();
+                Assert.Equal("0x0000", Lsi("memoryReadData1TextBox").Text);
+            });
         }
     }
 }

@@ -23,9 +23,13 @@ namespace RapidScope.Tests
         [ModuleInitializer]
         internal static void UseTemporaryConfigFolder()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "rapidscope-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            // A program of its own (ProgramTests) shares the folder of the tests that start it.
+            if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+            {
+                var folder = Path.Combine(Path.GetTempPath(), "rapidscope-tests-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            }
             // The test host's base folder has no trailing separator, unlike the exe's.
             typeof(Branoria.RapidScope.Settings.SettingClass).GetField("SettingFilePathDefault")
                 .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.default"));

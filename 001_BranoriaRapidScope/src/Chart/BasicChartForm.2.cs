@@ -321,22 +321,23 @@ namespace Branoria.RapidScope.Chart {
           // and the point count.
           var chartPoint = chartPoints[ch].Where(data => data.RawData != null);
           if (2 <= chartPoint.Count()) {
-            var min = int.MaxValue;
-            var max = int.MinValue;
+            double min = int.MaxValue;
+            double max = int.MinValue;
             
             foreach (var chart in chartPoint) {
-              var chValue = chart.TypedData;
+              // A float type's TypedData holds its bit pattern, as ChartPointToPosition converts it.
+              double chValue = chData.Type == SourceType.BFLOAT16 || chData.Type == SourceType.FLOAT32
+                ? BitConverter.ToSingle(BitConverter.GetBytes((uint)chart.TypedData), 0) : chart.TypedData;
               if (chValue < min) {
-                min = (int)chValue;
+                min = chValue;
               }
 
               if (max < chValue) {
-                // TypedData may exceed the int range, so max is clamped. min is cast without a
-                // clamp.
+                // TypedData may exceed the int range, so max is clamped.
                 if (chValue > int.MaxValue) {
                   max = int.MaxValue;
                 } else {
-                  max = (int)chValue;
+                  max = chValue;
                 }
               }
             }
@@ -353,13 +354,13 @@ namespace Branoria.RapidScope.Chart {
             }
 
             // minmax
-            res[ch * 3 + 0] = min;
-            res[ch * 3 + 1] = max;
+            res[ch * 3 + 0] = (int)min;
+            res[ch * 3 + 1] = (int)max;
 
             //波長(周波数を計算するため)
             if (min != max) {
               var sourceType = ChannelSettings.Instance[ch].Type;
-              res[ch * 3 + 2] = GetWaveLength(chartPoints, sourceType, ch, min, max);
+              res[ch * 3 + 2] = GetWaveLength(chartPoints, sourceType, ch, (int)min, (int)max);
             } else {
               // A flat signal has no crossings, so its wavelength is 0 and the label shows "???".
               res[ch * 3 + 2] = 0;

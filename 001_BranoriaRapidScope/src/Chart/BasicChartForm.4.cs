@@ -655,11 +655,11 @@ namespace Branoria.RapidScope.Chart
             {
                 var chSetting = ChannelSettings.Instance[i];
 
-                var oldSelectedItem = _chSourceComboBoxList[i].SelectedItem;
+                var oldSelectedItem = chSetting.Source;
                 // コンボボックスのitemを入れ替え
                 _chSourceComboBoxList[i].Items.Clear();
-                // Items.Clear drops the selection, so the previous item is kept first to reselect
-                // it.
+                // Items.Clear drops the selection, so the channel's source is reselected from its
+                // settings.
                 _chSourceComboBoxList[i].Items.AddRange(_pluginSettings.GetVariableNames());
 
                 // リストから消えて選択できなくなる場合は選択できる値に修正する
@@ -1015,8 +1015,8 @@ namespace Branoria.RapidScope.Chart
                             {
                                 var type = ChannelSettings.Instance[i].Type;
                                 var freeRunMode = (type == SourceType.BFLOAT16 || type == SourceType.FLOAT32);
-                                // Bit i is set when channel i is in a free-run type, Current or
-                                // Voltage. Example: ch0 and ch2 free-run give flag 0b101.
+                                // Bit i is set when channel i is in a free-run type, BFLOAT16 or
+                                // FLOAT32. Example: ch0 and ch2 free-run give flag 0b101.
                                 flag |= (freeRunMode ? (uint)(1 << i) : 0);
                             }
                             chartObject.SaveCsvFile(

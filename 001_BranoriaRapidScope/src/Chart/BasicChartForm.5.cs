@@ -433,7 +433,7 @@ namespace Branoria.RapidScope.Chart
                 yAxisMultiPointerTrackbar.PointerText = $"{(int)triggerSettings.TargetCh}";
                 yAxisMultiPointerTrackbar.PointerColor = ChannelSettings.Instance[(int)triggerSettings.TargetCh].Color;
                 // A trigger channel and roll mode are exclusive. The current roll mode is saved in
-                // RollModeValue before it is forced Off, so that choosing NONE again can restore
+                // RollModeValue before it is forced Off, so that choosing Off again can restore
                 // it.
                 if (IsRollModeReady())
                 {
@@ -464,7 +464,7 @@ namespace Branoria.RapidScope.Chart
 
         private void triggerTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 0 is Edge. Any other index means ShutDown.
+            // Index 0 is Positive. Any other index means Negative.
             TriggerSettings.Instance.Type = (triggerTypeComboBox.SelectedIndex == 0) ? TriggerType.Positive : TriggerType.Negative;
         }
 

@@ -32,7 +32,7 @@ namespace Branoria.RapidScope.Chart
                 TriggerSettings.Instance.TargetCh != TargetCh.Off)
             {
                 // Rolling turns off channel triggering. Setting the combo box rather than the
-                // setting keeps the drop-down showing Hidden.
+                // setting keeps the drop-down showing Off.
                 triggerChannelComboBox.SelectedItem = TargetCh.Off.ToString();
             }
         }
