@@ -107,6 +107,16 @@ namespace RapidScope.Tests
             }
         }
 
+        public Control Chart
+        {
+            get { return Field<SplitContainer>(Form, "splitContainer").Panel2.Controls[0]; }
+        }
+
+        public Control Lsi(string name)
+        {
+            return Field<Control>(Field<SplitContainer>(Form, "splitContainer").Panel1.Controls[0], name);
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             var type = target as Type ?? target.GetType();

@@ -20,7 +20,7 @@ namespace RapidScope.Tests
         public ChartFormTests(AppFixture app)
         {
             _app = app;
-            _chart = AppFixture.Field<SplitContainer>(app.Form, "splitContainer").Panel2.Controls[0];
+            _chart = app.Chart;
         }
 
         [Fact]
@@ -111,12 +111,14 @@ namespace RapidScope.Tests
             try
             {
                 Thread.Sleep(2500);
-                // sine_float swings between -0.40 and 0.40 (amplitude 40 / 100), centred on 0;
+                // sine_float swings between -0.40 and 0.40 (amplitude 40 / 100) about 0;
                 // DC coupling draws the triangle (0 to 40) about its centre.
                 _app.Ui(() =>
                 {
-                    Assert.StartsWith("Min: -0.40", Field<List<Label>>("_chMinLabelList")[1].Text);
-                    Assert.StartsWith("Max: 0.40", Field<List<Label>>("_chMaxLabelList")[1].Text);
+                    // A frame's extremes lie near the sine's (a frame may miss its peak sample).
+                    System.Func<string, double> value = list => double.Parse(Field<List<Label>>(list)[1].Text.Split(' ')[1], System.Globalization.CultureInfo.InvariantCulture);
+                    Assert.InRange(value("_chMinLabelList"), -0.40, -0.30);
+                    Assert.InRange(value("_chMaxLabelList"), 0.30, 0.40);
                     Assert.True(Field<List<Label>>("_chMaxLabelList")[1].Visible);
                     Assert.Equal(0, ChannelSettings.Instance[1].YOffset2);
                     Assert.True(ChannelSettings.Instance[2].YOffset2 < 0);

@@ -23,7 +23,7 @@ namespace RapidScope.Tests
         // File > Mapfile, then a source picked from each channel's list, as on the screen.
         private void ChooseMapFileAndSources(string map, string source1, string source2)
         {
-            var chart = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer").Panel2.Controls[0];
+            var chart = _app.Chart;
             ((IChartForm)chart).SetMapFile(map);
             ApplicationSettings.Instance.MapFilename = map;
             var sources = AppFixture.Field<System.Collections.Generic.List<ComboBox>>(chart, "_chSourceComboBoxList");
@@ -78,7 +78,7 @@ namespace RapidScope.Tests
         [Fact]
         public void AMapFileOfAnUnknownFormatGivesNoVariableNames()
         {
-            var chart = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer").Panel2.Controls[0];
+            var chart = _app.Chart;
             var messages = _app.Ui(() => ((IChartForm)chart).SetMapFile(TestEnvironment.DataPath("unknown.map")));
             Assert.Empty(messages);
             Assert.Empty(MatisseBasicSettings.Instance.GetVariableNames());

@@ -35,44 +35,38 @@ namespace RapidScope.Tests
             });
         }
 
-        private Control Lsi(string name)
-        {
-            var lsi = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer").Panel1.Controls[0];
-            return (Control)lsi.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lsi);
-        }
-
         [Fact]
         public void LsiFormReadsBackWhatItWroteAndKeepsArmAlignment()
         {
             var messages = _app.Ui(() =>
             {
-                Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
-                ((ComboBox)Lsi("memoryWriteDataSize1ComboBox")).SelectedItem = "2";
-                Lsi("memoryWriteData1TextBox").Text = "0x1234BEEF";
-                ((Button)Lsi("memoryWrite1Button")).PerformClick();
-                Lsi("memoryReadAddress1ComboBox").Text = "20000100";
-                ((ComboBox)Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "4";
-                ((Button)Lsi("memoryRead1Button")).PerformClick();
+                _app.Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
+                ((ComboBox)_app.Lsi("memoryWriteDataSize1ComboBox")).SelectedItem = "2";
+                _app.Lsi("memoryWriteData1TextBox").Text = "0x1234BEEF";
+                ((Button)_app.Lsi("memoryWrite1Button")).PerformClick();
+                _app.Lsi("memoryReadAddress1ComboBox").Text = "20000100";
+                ((ComboBox)_app.Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "4";
+                ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
             });
             Assert.Empty(messages);
             _app.Ui(() =>
             {
-                Assert.Equal("0xBEEF", Lsi("memoryWriteData1TextBox").Text);
-                Assert.Equal("0x0000BEEF", Lsi("memoryReadData1TextBox").Text);
+                Assert.Equal("0xBEEF", _app.Lsi("memoryWriteData1TextBox").Text);
+                Assert.Equal("0x0000BEEF", _app.Lsi("memoryReadData1TextBox").Text);
             });
 
             // A misaligned 4-byte read is refused; an address that is not hex resets the box.
             messages = _app.Ui(() =>
             {
-                Lsi("memoryReadAddress1ComboBox").Text = "0x20000102";
-                ((Button)Lsi("memoryRead1Button")).PerformClick();
+                _app.Lsi("memoryReadAddress1ComboBox").Text = "0x20000102";
+                ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
             });
             Assert.Contains("4-byte data should be aligned by 4.", Assert.Single(messages));
             messages = _app.Ui(() =>
             {
-                Lsi("memoryReadAddress1ComboBox").Text = "not hex";
-                ((Button)Lsi("memoryRead1Button")).PerformClick();
-                Assert.Equal("0x00000000", Lsi("memoryReadAddress1ComboBox").Text);
+                _app.Lsi("memoryReadAddress1ComboBox").Text = "not hex";
+                ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
+                Assert.Equal("0x00000000", _app.Lsi("memoryReadAddress1ComboBox").Text);
             });
             Assert.Empty(messages);
         }
@@ -80,38 +74,38 @@ namespace RapidScope.Tests
         [Fact]
         public void FileMapfileFillsTheListsAndTheLsiFormUsesItsNames()
         {
-            var chart = AppFixture.Field<SplitContainer>(_app.Form, "splitContainer").Panel2.Controls[0];
+            var chart = _app.Chart;
             // File > Mapfile; the LSI form hears of it through the stand-in.
             _app.Ui(() => ((IChartForm)chart).SetMapFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "target.map")));
-            for (var i = 0; i < 50 && !((ComboBox)Lsi("memoryWriteAddress1ComboBox")).Items.Contains("amplitude"); i++)
+            for (var i = 0; i < 50 && !((ComboBox)_app.Lsi("memoryWriteAddress1ComboBox")).Items.Contains("amplitude"); i++)
             {
                 System.Threading.Thread.Sleep(100);
             }
             _app.Ui(() =>
             {
                 Assert.Contains("sine_float", AppFixture.Field<System.Collections.Generic.List<ComboBox>>(chart, "_chSourceComboBoxList")[1].Items.Cast<string>());
-                Assert.Contains("amplitude", ((ComboBox)Lsi("memoryReadAddress1ComboBox")).Items.Cast<string>());
+                Assert.Contains("amplitude", ((ComboBox)_app.Lsi("memoryReadAddress1ComboBox")).Items.Cast<string>());
 
-                Lsi("memoryWriteAddress1ComboBox").Text = "amplitude";
-                ((ComboBox)Lsi("memoryWriteDataSize1ComboBox")).SelectedItem = "2";
-                Lsi("memoryWriteData1TextBox").Text = "0x0014";
-                ((Button)Lsi("memoryWrite1Button")).PerformClick();
-                Lsi("memoryReadAddress1ComboBox").Text = "amplitude";
-                ((ComboBox)Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "2";
-                ((Button)Lsi("memoryRead1Button")).PerformClick();
+                _app.Lsi("memoryWriteAddress1ComboBox").Text = "amplitude";
+                ((ComboBox)_app.Lsi("memoryWriteDataSize1ComboBox")).SelectedItem = "2";
+                _app.Lsi("memoryWriteData1TextBox").Text = "0x0014";
+                ((Button)_app.Lsi("memoryWrite1Button")).PerformClick();
+                _app.Lsi("memoryReadAddress1ComboBox").Text = "amplitude";
+                ((ComboBox)_app.Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "2";
+                ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
             });
             Assert.Equal(0x14u, _app.Server.Target.Read(SimulatedTarget.AmplitudeAddress, 2));
-            _app.Ui(() => Assert.Equal("0x0014", Lsi("memoryReadData1TextBox").Text));
+            _app.Ui(() => Assert.Equal("0x0014", _app.Lsi("memoryReadData1TextBox").Text));
 
             // CPU reset clears the target's memory.
             _app.Ui(() =>
             {
-                Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
-                ((Button)Lsi("memoryWrite1Button")).PerformClick();
-                ((Button)Lsi("cpuResetButton")).PerformClick();
-                Lsi("memoryReadAddress1ComboBox").Text = "0x20000100";
-                ((Button)Lsi("memoryRead1Button")).PerformClick();
-                Assert.Equal("0x0000", Lsi("memoryReadData1TextBox").Text);
+                _app.Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
+                ((Button)_app.Lsi("memoryWrite1Button")).PerformClick();
+                ((Button)_app.Lsi("cpuResetButton")).PerformClick();
+                _app.Lsi("memoryReadAddress1ComboBox").Text = "0x20000100";
+                ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
+                Assert.Equal("0x0000", _app.Lsi("memoryReadData1TextBox").Text);
             });
         }
     }

@@ -57,17 +57,6 @@ namespace RapidScope.Tests
             return app.MessagesSoFar();
         }
 
-        private static Control Lsi(AppFixture app, string name)
-        {
-            var lsi = AppFixture.Field<SplitContainer>(app.Form, "splitContainer").Panel1.Controls[0];
-            return (Control)lsi.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lsi);
-        }
-
-        private static Control Chart(AppFixture app)
-        {
-            return AppFixture.Field<SplitContainer>(app.Form, "splitContainer").Panel2.Controls[0];
-        }
-
         [Fact]
         public void ABadOptionLeavesTheDefaults()
         {
@@ -125,7 +114,7 @@ namespace RapidScope.Tests
             {
                 var app = Start();
                 AppFixture.Field<TcpListener>(app.Server, "_listener").Stop();
-                app.Form.BeginInvoke((Action)(() => ((Button)Lsi(app, "memoryRead1Button")).PerformClick()));
+                app.Form.BeginInvoke((Action)(() => ((Button)app.Lsi("memoryRead1Button")).PerformClick()));
                 AssertClosedWithTheConnectionError(app);
             });
         }
@@ -140,12 +129,12 @@ namespace RapidScope.Tests
                 app.Ui(() =>
                 {
                     // File > Mapfile, a channel source and an LSI read slot
-                    ((IChartForm)Chart(app)).SetMapFile(map);
+                    ((IChartForm)app.Chart).SetMapFile(map);
                     ApplicationSettings.Instance.MapFilename = map;
-                    AppFixture.Field<List<ComboBox>>(Chart(app), "_chSourceComboBoxList")[1].SelectedItem = "triangle";
-                    Lsi(app, "memoryReadAddress1ComboBox").Text = "counter";
-                    ((ComboBox)Lsi(app, "memoryReadDataSize1ComboBox")).SelectedItem = "4";
-                    ((Button)Lsi(app, "memoryRead1Button")).PerformClick();
+                    AppFixture.Field<List<ComboBox>>(app.Chart, "_chSourceComboBoxList")[1].SelectedItem = "triangle";
+                    app.Lsi("memoryReadAddress1ComboBox").Text = "counter";
+                    ((ComboBox)app.Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "4";
+                    ((Button)app.Lsi("memoryRead1Button")).PerformClick();
                 });
                 app.Dispose();
             });
@@ -155,9 +144,9 @@ namespace RapidScope.Tests
                 app.Ui(() =>
                 {
                     Assert.Equal(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "target.map"), ApplicationSettings.Instance.MapFilename);
-                    Assert.Equal("triangle", AppFixture.Field<List<ComboBox>>(Chart(app), "_chSourceComboBoxList")[1].Text);
-                    Assert.Equal("counter", Lsi(app, "memoryReadAddress1ComboBox").Text);
-                    Assert.Equal("4", ((ComboBox)Lsi(app, "memoryReadDataSize1ComboBox")).SelectedItem);
+                    Assert.Equal("triangle", AppFixture.Field<List<ComboBox>>(app.Chart, "_chSourceComboBoxList")[1].Text);
+                    Assert.Equal("counter", app.Lsi("memoryReadAddress1ComboBox").Text);
+                    Assert.Equal("4", ((ComboBox)app.Lsi("memoryReadDataSize1ComboBox")).SelectedItem);
                 });
                 app.Dispose();
             });
@@ -180,10 +169,10 @@ namespace RapidScope.Tests
                 {
                     app.Ui(() =>
                     {
-                        Assert.Equal(4 + 1, AppFixture.Field<TableLayoutPanel>(Chart(app), "settingTableLayoutPanel").RowCount);
+                        Assert.Equal(4 + 1, AppFixture.Field<TableLayoutPanel>(app.Chart, "settingTableLayoutPanel").RowCount);
                         var csvItems = AppFixture.Field<ToolStripMenuItem>(app.Form, "csvFileToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Select(item => item.Text);
                         Assert.Equal(new[] { "Ch0", "Ch1", "Ch2", "Ch3", "All channels" }, csvItems);
-                        Assert.Equal(4, AppFixture.Field<Branoria.RapidScope.Chart.ChartPoints[]>(Chart(app), "_receivedChartData").Length);
+                        Assert.Equal(4, AppFixture.Field<Branoria.RapidScope.Chart.ChartPoints[]>(app.Chart, "_receivedChartData").Length);
                     });
                 }
                 finally
