@@ -275,9 +275,9 @@ namespace Branoria.RapidScope
             _builtinApiAccessor.GetServerVersion(Node.RapidScope, Node.RapidScope);
             ResponseData? response = WaitForSpecialApiResponse(BuiltinSpecialApiId.GetServerVersion).Result;
 
-            // On timeout the accessor's waiting state is cleared and the RescueFromWaitingState response is
-            // awaited only to take it out of the table. Its value is replaced by the retry below,
-            // and a second timeout throws.
+            // On timeout the accessor's waiting state is cleared and the RescueFromWaitingState
+            // response is awaited only to take it out of the table. Its value is replaced by the
+            // retry below, and a second timeout throws.
             if (response == null)
             {
                 // Clear waiting API state.

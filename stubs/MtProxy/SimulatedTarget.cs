@@ -136,7 +136,7 @@ namespace Branoria.MtProxy.Stub
             WriteLocked(SineFloatAddress, BitConverter.ToUInt32(BitConverter.GetBytes((float)(amplitude * Math.Sin(2 * Math.PI * phase) / 100)), 0), 4);
 
             // Each record takes a time slot of its own: the enabled channels share the period.
-            var enabled = Math.Max(1u, (uint)_channelSizes.Count(size => size != 0));
+            var enabled = (uint)_channelSizes.Count(size => size != 0);
             var slot = 0u;
             for (var ch = 0; ch < 8; ch++)
             {
