@@ -10,9 +10,24 @@ using Branoria.RapidScope;
 using Branoria.RapidScope.Plugin;
 using Branoria.RapidScope.Settings;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("RapidScope.Tests.ProgramTestsLast", "RapidScope.Tests")]
 
 namespace RapidScope.Tests
 {
+    /// <summary>
+    /// The programs of ProgramTests go on sampling in their domains until the run ends, which
+    /// slows the answers of the other tests' stand-ins; they run last.
+    /// </summary>
+    public class ProgramTestsLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(collection => collection.DisplayName.EndsWith(nameof(ProgramTests)));
+        }
+    }
+
     /// <summary>
     /// Starts, ends and new starts of the program. Each runs in an application domain of its own,
     /// as a new process would: the chart and LSI forms are one per domain, and Application.Exit
