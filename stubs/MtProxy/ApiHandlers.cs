@@ -286,9 +286,9 @@ namespace Branoria.MtProxy.Stub
                 {
                     sizes[ch] = args.ReadUInt();
                 }
-                args.ReadUInt();
+                var rate = args.ReadUInt();
                 args.ReadFinished();
-                ((SimulatedTarget)interfaceController).SetReceivingState(addresses, sizes);
+                ((SimulatedTarget)interfaceController).SetReceivingState(addresses, sizes, rate);
                 return new SingleResultQueue();
             }
         }

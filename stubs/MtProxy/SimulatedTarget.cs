@@ -1,10 +1,9 @@
 // Stand-in for the debug board behind MtProxy: a target memory that reads back what was written,
-// and a small firmware that updates a few variables (named in target.map) every sample period.
+// and a small firmware that updates a few variables (named in target.map) before each record.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Linq;
 using Branoria.MtProxy.Common;
 using Branoria.RapidScope.Plugin;
 
@@ -12,7 +11,7 @@ namespace Branoria.MtProxy.Stub
 {
     public class SimulatedTarget : IInterfaceController
     {
-        public const uint ClocksPerSample = 48000;   // 1 ms at 48 MHz
+        public const uint ClocksPerMs = 48000;   // 48 MHz
         public const uint CounterAddress = 0x20000000;
         public const uint SineAddress = 0x20000004;
         public const uint TriangleAddress = 0x20000006;
@@ -20,7 +19,7 @@ namespace Branoria.MtProxy.Stub
         public const uint SineFloatAddress = 0x2000000C;
         public const uint AmplitudeAddress = 0x20000010;
         public const uint PeriodAddress = 0x20000012;
-        private const int MaxCatchUpSamples = 2000;
+        private const long MaxCatchUpClocks = 2000L * ClocksPerMs;
 
         private readonly object _lock = new object();
         private readonly Dictionary<uint, byte> _memory = new Dictionary<uint, byte>();
@@ -28,8 +27,9 @@ namespace Branoria.MtProxy.Stub
         private readonly uint[] _channelAddresses = new uint[8];
         private readonly uint[] _channelSizes = new uint[8];
         private SamplingDataList _samples = new SamplingDataList();
-        private long _steps;
-        private uint _time;
+        private uint _rate;
+        private int _nextCh;
+        private long _clocks;
 
         public uint ServerVersion { get; set; } = 1020300;
         public InterfaceType InterfaceType { get; set; } = InterfaceType.Dic_I2C;
@@ -54,8 +54,10 @@ namespace Branoria.MtProxy.Stub
                 Array.Clear(_channelAddresses, 0, 8);
                 Array.Clear(_channelSizes, 0, 8);
                 _samples = new SamplingDataList();
-                _steps = _clock.ElapsedMilliseconds;
-                _time = 0;
+                _rate = 0;
+                _nextCh = 0;
+                _clock.Restart();
+                _clocks = 0;
                 WriteLocked(AmplitudeAddress, 40, 2);
                 WriteLocked(PeriodAddress, 20, 2);
             }
@@ -81,14 +83,16 @@ namespace Branoria.MtProxy.Stub
 
         /// <summary>
         /// Channel n streams the value at addresses[n] of sizes[n] bytes; size 0 turns it off.
+        /// The board takes one record every rate clocks, from the enabled channels in turn; 0 samples nothing.
         /// </summary>
-        public void SetReceivingState(uint[] addresses, uint[] sizes)
+        public void SetReceivingState(uint[] addresses, uint[] sizes, uint rate)
         {
             lock (_lock)
             {
                 CatchUp();
                 Array.Copy(addresses, _channelAddresses, 8);
                 Array.Copy(sizes, _channelSizes, 8);
+                _rate = rate;
             }
         }
 
@@ -108,26 +112,28 @@ namespace Branoria.MtProxy.Stub
 
         private void CatchUp()
         {
-            var due = _clock.ElapsedMilliseconds;
-            if (MaxCatchUpSamples < due - _steps)
+            var due = _clock.ElapsedMilliseconds * ClocksPerMs;
+            if (MaxCatchUpClocks < due - _clocks)
             {
-                _steps = due - MaxCatchUpSamples;
+                _clocks = due - MaxCatchUpClocks;
             }
-            for (; _steps < due; _steps++)
+            // With no rate set, the firmware steps every 1 ms.
+            for (; _clocks < due; _clocks += _rate != 0 ? _rate : ClocksPerMs)
             {
                 RunFirmwareStep();
             }
         }
 
         /// <summary>
-        /// One sample period of the firmware: update the variables, then sample the channels.
+        /// One step of the firmware at the current clock count: update the variables, then the next
+        /// enabled channel takes its record.
         /// </summary>
         private void RunFirmwareStep()
         {
             var amplitude = (short)ReadLocked(AmplitudeAddress, 2);
             var period = Math.Max(2u, ReadLocked(PeriodAddress, 2));
             var counter = ReadLocked(CounterAddress, 4) + 1;
-            var phase = (double)(counter % period) / period;
+            var phase = (double)(_clocks % (period * ClocksPerMs)) / (period * ClocksPerMs);
 
             WriteLocked(CounterAddress, counter, 4);
             WriteLocked(SineAddress, (uint)(short)Math.Round(amplitude * Math.Sin(2 * Math.PI * phase)), 2);
@@ -135,21 +141,20 @@ namespace Branoria.MtProxy.Stub
             WriteLocked(SquareAddress, phase < 0.5 ? 1u : 0u, 1);
             WriteLocked(SineFloatAddress, BitConverter.ToUInt32(BitConverter.GetBytes((float)(amplitude * Math.Sin(2 * Math.PI * phase) / 100)), 0), 4);
 
-            // Each record takes a time slot of its own: the enabled channels share the period.
-            var enabled = (uint)_channelSizes.Count(size => size != 0);
-            var slot = 0u;
-            for (var ch = 0; ch < 8; ch++)
+            for (var i = 0; _rate != 0 && i < 8; i++)
             {
+                var ch = _nextCh;
+                _nextCh = (_nextCh + 1) % 8;
                 if (_channelSizes[ch] != 0)
                 {
-                    _samples.Add(new SamplingData { Time = _time + slot++ * ClocksPerSample / enabled, Ch = 1u << ch, Data = ReadLocked(_channelAddresses[ch], _channelSizes[ch]) });
+                    _samples.Add(new SamplingData { Time = (uint)_clocks, Ch = 1u << ch, Data = ReadLocked(_channelAddresses[ch], _channelSizes[ch]) });
+                    break;
                 }
             }
             if (MtProxyConstants.StreamQueueSize < _samples.Count)
             {
                 _samples.RemoveRange(0, _samples.Count - MtProxyConstants.StreamQueueSize);
             }
-            _time += ClocksPerSample;
         }
 
         // Little-endian, as the ARM target stores it.

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Branoria.MtProxy.Stub;
 using Branoria.RapidScope;
 using Branoria.RapidScope.Chart;
 using Branoria.RapidScope.FpgaCom;
@@ -44,11 +43,12 @@ namespace RapidScope.Tests
                     var counters = buffers[2].ToList().Where(p => p.RawData.HasValue).ToList();
                     Assert.True(100 < counters.Count);
                     Assert.True(counters.Last().TypedData > counters.First().TypedData);
-                    Assert.Equal(SimulatedTarget.ClocksPerSample, counters[1].TimeCount - counters[0].TimeCount);
+                    // The two channels take one record each in turn, at the rate that the chart sent.
+                    var rate = (uint)(FpgaSettings.Instance.ClockCountPerNbdData * 1.01);
+                    Assert.Equal(2 * rate, counters[1].TimeCount - counters[0].TimeCount);
                     Assert.DoesNotContain(buffers[4].ToList(), p => p.RawData.HasValue);
-                    // Each record of the two channels has a time slot of its own.
                     var times = buffers[3].ToList().Select(p => p.TimeCount).ToList();
-                    Assert.All(times.Skip(1).Zip(times, (next, time) => next - time), diff => Assert.Equal(SimulatedTarget.ClocksPerSample / 2, diff));
+                    Assert.All(times.Skip(1).Zip(times, (next, time) => next - time), diff => Assert.Equal(rate, diff));
 
                     AppFixture.Field<ComboBox>(_chart, "otherOptionAverageComboBox").SelectedItem = "4";
                 });

@@ -79,6 +79,7 @@ namespace RapidScope.Tests
             args[2 + 3] = SimulatedTarget.SquareAddress;
             args[10 + 1] = 4;
             args[10 + 3] = 1;
+            args[18] = 4800;
             // Off xunit's context, which would wait for the endless async void receive loop.
             var context = System.Threading.SynchronizationContext.Current;
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
@@ -89,7 +90,8 @@ namespace RapidScope.Tests
             Assert.Equal(new uint[] { 0x02, 0x08 }, received.Select(s => s.Ch).Distinct().OrderBy(ch => ch));
             var counters = received.Where(s => s.Ch == 0x02).ToList();
             Assert.True(counters.Last().Data > counters.First().Data);
-            Assert.Equal(SimulatedTarget.ClocksPerSample, counters[1].Time - counters[0].Time);
+            // The two channels take one record every 4800 clocks in turn; the firmware steps before each.
+            Assert.Equal(new[] { 2 * 4800u, 2u }, new[] { counters[1].Time - counters[0].Time, counters[1].Data - counters[0].Data });
             Assert.All(received.Where(s => s.Ch == 0x08), s => Assert.True(s.Data <= 1));
         }
 
