@@ -21,6 +21,15 @@ namespace Branoria.UiComponents
         public decimal Minimum { get; set; }
         public decimal Maximum { get; set; }
         public bool Hexadecimal { get; set; }
+        public override object Clone()
+        {
+            // A cell made from the column's template keeps its range and base.
+            var cell = (DataGridViewNumericUpDownCell)base.Clone();
+            cell.Minimum = Minimum;
+            cell.Maximum = Maximum;
+            cell.Hexadecimal = Hexadecimal;
+            return cell;
+        }
         public override void InitializeEditingControl(int rowIndex, object
             initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {

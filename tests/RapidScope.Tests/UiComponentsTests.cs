@@ -46,6 +46,20 @@ namespace RapidScope.Tests
         }
 
         [Fact]
+        public void CellsOfANumericUpDownColumnTakeTheRangeAndBaseOfItsTemplate()
+        {
+            var column = new DataGridViewNumericUpDownColumn();
+            column.CellTemplate = new DataGridViewNumericUpDownCell { Minimum = 1, Maximum = 0xFFFF, Hexadecimal = true };
+            var grid = new System.Windows.Forms.DataGridView();
+            grid.Columns.Add(column);
+            grid.Rows.Add("0x10");
+
+            var cell = (DataGridViewNumericUpDownCell)grid.Rows[0].Cells[0];
+            Assert.Equal(new object[] { 1m, 65535m, true }, new object[] { cell.Minimum, cell.Maximum, cell.Hexadecimal });
+            Assert.Equal("0xFF", cell.ParseFormattedValue(255m, cell.InheritedStyle, null, null));
+        }
+
+        [Fact]
         public void FixedSizeAppenderKeepsTheNewestLines()
         {
             var appender = new FixedSizeAppender { LogSize = "3" };
