@@ -131,12 +131,11 @@ namespace Branoria.RapidScope
                 if (this._source != value)
                 {
                     // In FpgaData mode a source is accepted if it is a known variable name or
-                    // contains a "0x" hex pattern. In any other mode it must name an existing
+                    // is a "0x" hex string. In any other mode it must name an existing
                     // file. A rejected value is dropped silently and the old source is kept.
                     if (SourceMode.FpgaData == this.SourceMode)
                     {
-                        // The regex is not anchored, so any string that contains "0x" followed by
-                        // hex digits passes this check.
+                        // The regex is anchored, so only a whole "0x" hex string passes this check.
                         if (!_pluginSettings.GetVariableNames().Contains(value) && !this._hexRegex.IsMatch(value))
                         {
                             return;
@@ -224,7 +223,7 @@ namespace Branoria.RapidScope
         protected SourceType _type;
         protected string _unitName;
         protected double _unitRatio;
-        private readonly Regex _hexRegex = new Regex("0x([a-fA-F0-9]+)");
+        private readonly Regex _hexRegex = new Regex("^0x([a-fA-F0-9]+)$");
 
         #endregion
 

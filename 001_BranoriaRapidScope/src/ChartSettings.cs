@@ -334,8 +334,9 @@ namespace Branoria.RapidScope
                 this.Average = 0;
                 this.Envelope = 0;
                 this.Realtime = true;
-                // A missing or unknown Cursor value makes Enum.Parse throw.
-                this.CursorCh = (TargetCh)Enum.Parse(typeof(TargetCh), ini.GetValueString(sectionName, "Cursor"));
+                // A missing Cursor entry keeps the current cursor channel; an unknown value makes
+                // Enum.Parse throw.
+                this.CursorCh = (TargetCh)Enum.Parse(typeof(TargetCh), ini.GetValueString(sectionName, "Cursor", this.CursorCh.ToString()));
                 this.ShowStatistics = ini.GetValueBool(sectionName, "Statistics");
                 this.RollMode = RollMode.Off;
             }

@@ -291,9 +291,23 @@ namespace Branoria.MtProxy.Client
 
             IsSamplingDataReceiving = true;
 
-            await ReceiveStreamApiResultAsync(
-                BuiltinStreamApiId.ReceiveStreamData,
-                SamplingData.StructSize * MtProxyConstants.MaxStreamDataReceiveCount).ConfigureAwait(false);
+            // A failed stream is reported as an error, as a failed API request is.
+            try
+            {
+                await ReceiveStreamApiResultAsync(
+                    BuiltinStreamApiId.ReceiveStreamData,
+                    SamplingData.StructSize * MtProxyConstants.MaxStreamDataReceiveCount).ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                if (ErrorReportReceived != null)
+                {
+                    var errorReport = new ErrorReport(1, 0, ex.Message);
+
+                    var time = DateTime.Now.TimeOfDay.TotalMilliseconds;
+                    ErrorReportReceived(errorReport, ref time);
+                }
+            }
         }
 
         /// <summary>
@@ -631,6 +645,11 @@ namespace Branoria.MtProxy.Client
             socket.BeginReceive(receiveBuf, 0, receiveBuf.Length, SocketFlags.Partial, new AsyncCallback(ReceiveCallback), stateObject);
             receiveDone.WaitOne();
 
+            // A failure in the callback is raised here, where the request's caller reports it.
+            if (stateObject.error != null)
+            {
+                throw stateObject.error;
+            }
             return stateObject.receivedSize;
         }
 
@@ -642,35 +661,45 @@ namespace Branoria.MtProxy.Client
             var byteCommand = state.byteCommand;
             var receiveDone = state.receiveDone;
 
-            // Read data from the remote device.
-            var received = handler.EndReceive(ar);
-            // The status is read from the first 4 bytes even if fewer than 4 were received.
-            var retStatusCode = (StatusCode)NetworkByteOrderBitConverter.ByteToUInt32(buffer, 0);
-
-            while (retStatusCode == StatusCode.Busy)
+            try
             {
-                handler.Shutdown(SocketShutdown.Both);
-                handler.Dispose();
+                // Read data from the remote device.
+                var received = handler.EndReceive(ar);
+                // The status is read from the first 4 bytes even if fewer than 4 were received.
+                var retStatusCode = (StatusCode)NetworkByteOrderBitConverter.ByteToUInt32(buffer, 0);
 
-                Thread.Sleep(100);
+                while (retStatusCode == StatusCode.Busy)
+                {
+                    handler.Shutdown(SocketShutdown.Both);
+                    handler.Dispose();
 
-                // Reconnects using the client's current Address and PortNum, not the address
-                // stored in the request, so a retry goes to wherever the client is set at that
-                // moment.
-                handler = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                handler.Connect(this.Address, this.PortNum);
-                handler.DontFragment = false;
-                handler.Send(byteCommand);
-                received = handler.Receive(buffer, 0, MtProxyConstants.StatusCodeSize, SocketFlags.Partial);
-                retStatusCode = (StatusCode)NetworkByteOrderBitConverter.ByteToUInt32(buffer, 0);
+                    Thread.Sleep(100);
+
+                    // Reconnects using the client's current Address and PortNum, not the address
+                    // stored in the request, so a retry goes to wherever the client is set at that
+                    // moment.
+                    handler = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    handler.Connect(this.Address, this.PortNum);
+                    handler.DontFragment = false;
+                    handler.Send(byteCommand);
+                    received = handler.Receive(buffer, 0, MtProxyConstants.StatusCodeSize, SocketFlags.Partial);
+                    retStatusCode = (StatusCode)NetworkByteOrderBitConverter.ByteToUInt32(buffer, 0);
+                }
+
+                // Continue processing.
+                received += handler.Receive(buffer, received, 8192 - received, SocketFlags.None);
+                var recvSize = received;
+
+                state.receivedSize = recvSize;
             }
-
-            // Continue processing.
-            received += handler.Receive(buffer, received, 8192 - received, SocketFlags.None);
-            var recvSize = received;
-
-            state.receivedSize = recvSize;
-            receiveDone.Set();
+            catch (Exception ex)
+            {
+                state.error = ex;
+            }
+            finally
+            {
+                receiveDone.Set();
+            }
         }
 
         public void Dispose()
@@ -696,5 +725,8 @@ namespace Branoria.MtProxy.Client
         public byte[] byteCommand = null;
 
         public ManualResetEvent receiveDone = null;
+
+        // Failure of the receive, raised again on the waiting thread.
+        public Exception error = null;
     }
 }

@@ -116,8 +116,8 @@ namespace Branoria.RapidScope.Settings
 		}
 
 		/// <summary>
-		/// Only the first line is checked, case-insensitively, for "arm". On an empty file ReadLine
-		/// returns null and IsMatch throws ArgumentNullException.
+		/// Only the first line is checked, case-insensitively, for "arm". An empty file is not
+		/// parseable.
 		/// </summary>
 		public bool IsParseable(string mapfilePath)
 		{
@@ -127,7 +127,7 @@ namespace Branoria.RapidScope.Settings
 			{
 				string line = file.ReadLine();
 
-				return regex.IsMatch(line);
+				return line != null && regex.IsMatch(line);
 			}
 		}
 	}

@@ -131,11 +131,12 @@ namespace Branoria.RapidScope.Settings
         }
 
         /// <summary>
-        /// Returns the address of the first slot whose ValueIndex matches, or -1 when none does.
+        /// Returns the address of the first reserved group whose ValueIndex matches, or -1 when none
+        /// does.
         /// </summary>
         public int FindBufferAddress(int valueIndex)
         {
-            var link = _linkStatus.FirstOrDefault(l => l.ValueIndex == valueIndex);
+            var link = _linkStatus.FirstOrDefault(l => l.Reserved && l.Size != 0 && l.ValueIndex == valueIndex);
             if (link == null) {
                 return -1;
             }

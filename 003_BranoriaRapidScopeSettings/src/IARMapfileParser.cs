@@ -116,8 +116,7 @@ namespace Branoria.RapidScope.Settings
 		}
 
 		/// <summary>
-		/// The marker must appear within the first five lines. A shorter file without it makes
-		/// ReadLine return null, and IsMatch throws.
+		/// The marker must appear within the first five lines.
 		/// </summary>
 		public bool IsParseable(string mapfilePath)
 		{
@@ -129,7 +128,7 @@ namespace Branoria.RapidScope.Settings
 				{
 					string line = file.ReadLine();
 
-					if (regex.IsMatch(line))
+					if (line != null && regex.IsMatch(line))
 					{
 						return true;
 					}

@@ -74,12 +74,15 @@ namespace Branoria.RapidScope.Settings
 				string fileName = null;
 				Match match = null;
 
-				// If the section header is missing, ReadLine returns null at end of file and
-				// IsMatch throws ArgumentNullException.
+				// A file without the section header gives no symbols of it.
 				do
 				{
 					line = file.ReadLine();
-				} while (!sectionStartRegex.IsMatch(line));
+				} while (line != null && !sectionStartRegex.IsMatch(line));
+				if (line == null)
+				{
+					return result;
+				}
 
 				match = sectionStartRegex.Match(line);
 
@@ -125,7 +128,7 @@ namespace Branoria.RapidScope.Settings
 			{
 				string line = file.ReadLine();
 
-				return regex.IsMatch(line);
+				return line != null && regex.IsMatch(line);
 			}
 		}
 	}

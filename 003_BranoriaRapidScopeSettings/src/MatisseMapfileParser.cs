@@ -70,7 +70,12 @@ namespace Branoria.RapidScope.Settings
 				do
 				{
 					line = file.ReadLine();
-				} while (!sectionStartRegex.IsMatch(line));
+				} while (line != null && !sectionStartRegex.IsMatch(line));
+				// A file without the section header gives no symbols of it.
+				if (line == null)
+				{
+					return result;
+				}
 
 				Match sectionMatch = sectionStartRegex.Match(line);
 
@@ -96,14 +101,9 @@ namespace Branoria.RapidScope.Settings
 					if (objectMatch.Success)
 					{
 						uint objectAddress = Convert.ToUInt32(objectMatch.Groups[1].Value, 16);   // addr field of this section (for data-object like formatter etc.)
-						objectSize    = Convert.ToUInt32(objectMatch.Groups[2].Value, 16);        // size field of this section (for data-object like formatter etc.)
-						objectFile    = objectMatch.Groups[3].Value;							  // *.o name
 
-						// End address of this object's contribution. The section-end branch uses
-						// it to size the last pending symbol.
-						symbolAddress = objectAddress + objectSize;
-
-						// save previous symbol data
+						// save previous symbol data: it ends where the previous object's
+						// contribution ends, and belongs to that object's file
 						if (symbolSize != 0)
 						{
 							uint previousSymbolSize = symbolAddress - symbolSize;
@@ -111,6 +111,13 @@ namespace Branoria.RapidScope.Settings
 							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", symbolSize), ImageSymbolTypes.Data, previousSymbolSize.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
 							symbolSize = 0;
 						}
+
+						objectSize    = Convert.ToUInt32(objectMatch.Groups[2].Value, 16);        // size field of this section (for data-object like formatter etc.)
+						objectFile    = objectMatch.Groups[3].Value;							  // *.o name
+
+						// End address of this object's contribution. The next object line and the
+						// section-end branch use it to size the last pending symbol.
+						symbolAddress = objectAddress + objectSize;
 					}
 
 					// This is not an else-if, so a symbol line is handled even after the object
@@ -155,7 +162,7 @@ namespace Branoria.RapidScope.Settings
 			{
 				string line = file.ReadLine();
 
-				return regex.IsMatch(line);
+				return line != null && regex.IsMatch(line);
 			}
 		}
 	}

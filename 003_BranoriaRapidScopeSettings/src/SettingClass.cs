@@ -83,16 +83,16 @@ namespace Branoria.RapidScope.Settings
       {
         // Copy the default setting file
         Directory.CreateDirectory(Path.GetDirectoryName(settingFilePath));
-        File.Copy(SettingFilePathDefault, SettingFilePathUser);
+        File.Copy(SettingFilePathDefault, settingFilePath);
       }
-      else if (!IsUpdateOfUserSettingFileNeeded())
+      else if (IsUpdateOfUserSettingFileNeeded(settingFilePath))
       {
         // No need to update the user setting file unless the user explicitly upgrade the
         // as the user setting file may contain the setting user customized.
         // But if the version of the user setting file is smaller, back up user setting file
         // and copy the default file.
-        var backupFilePath = $"{SettingFilePathUser}.backup{GetSettingVersion(SettingFilePathUser)}";
-        File.Move(SettingFilePathUser, backupFilePath);
+        var backupFilePath = $"{settingFilePath}.backup{GetSettingVersion(settingFilePath)}";
+        File.Move(settingFilePath, backupFilePath);
         File.Copy(SettingFilePathDefault, settingFilePath);
       }
     }
@@ -113,14 +113,14 @@ namespace Branoria.RapidScope.Settings
     /// <summary>
     /// Check if the version of setting file is older than the default setting file
     /// </summary>
-    public static bool IsUpdateOfUserSettingFileNeeded()
+    /// <param name="settingFilePath">optional. The path to the setting file; the user setting file when omitted</param>
+    public static bool IsUpdateOfUserSettingFileNeeded(string settingFilePath = null)
     {
-      var userSettingFileVersion = GetSettingVersion(SettingFilePathUser);
+      var userSettingFileVersion = GetSettingVersion(settingFilePath ?? SettingFilePathUser);
       var defaultSettingFileVersion = GetSettingVersion(SettingFilePathDefault);
 
-      // Versions compare as strings with String.CompareTo, which is culture-sensitive and not
-      // numeric, so "1.10" sorts before "1.9".
-      return defaultSettingFileVersion.CompareTo(userSettingFileVersion) <= 0;
+      // Versions compare part by part as numbers, so "1.9" sorts before "1.10".
+      return new Version(userSettingFileVersion).CompareTo(new Version(defaultSettingFileVersion)) < 0;
     }
 
     //--------------------------------------------------

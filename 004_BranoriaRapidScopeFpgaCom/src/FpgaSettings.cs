@@ -273,9 +273,8 @@ namespace Branoria.RapidScope.FpgaCom {
             if( 0 != DebugInterfaceClockSpeed ) {
                 // Only runs when a debug-interface clock speed is set; it then overrides
                 // SamplingCycle. Example: 1,000,000 gives 25000000/1000000 - 1 = 24. A speed above
-                // 25,000,000 gives a negative result, and the cast does not clamp it the way the
-                // next line does.
-                ushort sampleCycle = (ushort)System.Math.Round( 25000000.0 / DebugInterfaceClockSpeed - 1 );
+                // 25,000,000 gives a negative result, which is taken as 0 before the cast.
+                ushort sampleCycle = (ushort)System.Math.Max( 0.0, System.Math.Round( 25000000.0 / DebugInterfaceClockSpeed - 1 ) );
                 // Keeps the cycle at 1 or more, so a speed of exactly 25,000,000 (which rounds to
                 // 0) still yields a usable cycle.
                 sampleCycle = System.Math.Max( (ushort)1, sampleCycle );
@@ -315,6 +314,7 @@ namespace Branoria.RapidScope.FpgaCom {
                 initFile.SetValue( "Fpga", "ClockSpeed", (double)this.FpgaClock );
                 initFile.SetValue( "Fpga", "WaitTimeMs", (int)this.WaitTimeMs );
                 initFile.SetValue( "Fpga", "SamplingCycle", (int)this.SamplingCycle );
+                initFile.SetValue( "Fpga", "NbdMode", (int)this.NbdMode );
                 initFile.SetValue( "Fpga", "NumPacketReceive", (int)this.NumPacketReceive );
                 initFile.SetValue( "Fpga", "NumPurge", (double)this.NumPurge );
                 initFile.SetValue( "Fpga", "SpiMode", (double)this.SpiMode );
@@ -347,8 +347,7 @@ namespace Branoria.RapidScope.FpgaCom {
                 this.SpiWait = (uint)( initFile.GetValueInt( "Fpga", "SpiWait", 5000 ) );
                 this.IgnoreSpiDataReady = initFile.GetValueBool( "Fpga", "IgnoreSpiDataReady", true );
 
-                // NbdMode is read here but never written by SaveSettings, so a saved file keeps
-                // whatever NbdMode it already had, or the default 0.
+                // A file without NbdMode gives the default 0.
                 this.NbdMode = (uint)( initFile.GetValueInt( "Fpga", "NbdMode", 0 ) );
 
                 this.UsbDeviceDescription = initFile.GetValueString( "Fpga", "UsbDeviceDescription", "" );

@@ -32,8 +32,10 @@ namespace Branoria.Util
             }
 
             // BeginInvoke runs the append on the UI thread without making the logging thread wait.
-            logTextBox.BeginInvoke(new MethodInvoker(() => 
-                logTextBox.AppendText(string.Format("{0} [{1}] - {2}{3}"
+            // The queued append keeps its own reference, as closing the form clears the field.
+            var textBox = logTextBox;
+            textBox.BeginInvoke(new MethodInvoker(() => 
+                textBox.AppendText(string.Format("{0} [{1}] - {2}{3}"
                 , loggingEvent.TimeStamp.ToLongTimeString()
                 , loggingEvent.Level
                 , loggingEvent.RenderedMessage

@@ -68,9 +68,16 @@ namespace Branoria.MtProxy.Common
                     // token captured once is stamped on every call.
                     args[2] = api_token;
 
-                    // Runs forever; an exception here ends the worker and later queued calls are
-                    // never sent.
-                    _dataCom.CallFunction(args);
+                    // Runs forever; a call that throws is reported and dropped, and the worker
+                    // goes on with the next one.
+                    try
+                    {
+                        _dataCom.CallFunction(args);
+                    }
+                    catch (Exception e)
+                    {
+                        System.Diagnostics.Trace.TraceError(e.ToString());
+                    }
                 }
             });
         }

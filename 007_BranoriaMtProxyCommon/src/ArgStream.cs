@@ -25,14 +25,15 @@ namespace Branoria.MtProxy.Common
         }
         /// <summary>
         /// The source stream's position is put back after the copy so the caller can keep reading
-        /// it where it was.
+        /// it where it was. Only the bytes from that position are copied, and they are read from
+        /// their start.
         /// </summary>
         public ArgStream(MemoryStream stream, int streamSize): this()
         {
             var pos = stream.Position;
             stream.CopyTo(_argStream);
             stream.Position = pos;
-            _argStream.Position = pos;
+            _argStream.Position = 0;
             _streamSize = streamSize;
         }
 

@@ -37,7 +37,7 @@ namespace Branoria.MtProxy.Common
         public void AddCount (int byteSize)
         {
             // 移動平均5回分配列
-            _bitCountArray[_bitCountIndex] += byteSize;
+            _bitCountArray[_bitCountIndex] += byteSize * 8;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Branoria.MtProxy.Common
         public float GetBitRate()
         {
             // This is the sum over the last five one-second slots, divided by five. For example,
-            // 5000 units counted across the window gives 1000 per second.
+            // 5000 bytes (40000 bits) counted across the window gives 8000 bits per second.
             return (float)_bitCountArray.Sum() / _movingAverageSize;
         }
 

@@ -100,11 +100,13 @@ namespace Branoria.MtProxy.Common
             procInfo.Arguments = arg;
             // The child inherits this process's current directory, not the executable's directory.
             procInfo.WorkingDirectory = Directory.GetCurrentDirectory();
-            System.Diagnostics.Process proc = new Process();
-            proc.StartInfo = procInfo;
-            proc.Start();
+            using (System.Diagnostics.Process proc = new Process())
+            {
+                proc.StartInfo = procInfo;
+                proc.Start();
 
-            return proc.Id;
+                return proc.Id;
+            }
         }
 
         /// <summary>

@@ -278,12 +278,11 @@ namespace Branoria.RapidScope.Chart
                 throw new ArgumentException();
             }
 
-            // arrayIndex is applied as an offset into this list, not the target array; elements
-            // are always written from array[0], e.g. Count 10, arrayIndex 3 and a 5-slot array
-            // copy items 3 to 7.
-            for( int i = 0, n = Math.Min( buf.Count - arrayIndex, array.Length ); i < n; i++ )
+            // Elements are written from array[arrayIndex], e.g. Count 10, arrayIndex 3 and an
+            // 8-slot array copy items 0 to 4 into slots 3 to 7.
+            for( int i = 0, n = Math.Min( buf.Count, array.Length - arrayIndex ); i < n; i++ )
             {
-                array[i] = buf.ElementAt( i + arrayIndex );
+                array[i + arrayIndex] = buf.ElementAt( i );
             }
         }
 

@@ -93,8 +93,9 @@ namespace Branoria.RapidScope.Chart
                 head = size - 1;
             }
             buf[head].TimeCount = time_count;
-            // TypedData is left as whatever the reused slot held before, unlike AddLast which
-            // resets it.
+            // The reused slot may still hold TypedData from an earlier sample, so it is reset as
+            // in AddLast.
+            buf[head].TypedData = 0;
             buf[head].RawData = data;
             itemCount++;
         }
@@ -233,8 +234,8 @@ namespace Branoria.RapidScope.Chart
         /// <exception cref="ArgumentOutOfRangeException"></exception>
         public List<ChartPoint> GetRange( int index, int count )
         {
-            // An empty buffer always throws here, because index 0 is not below itemCount 0.
-            if( index < 0 || itemCount <= index || count < 0 || itemCount < count || itemCount < index + count )
+            // An empty range at the end, as of an empty buffer, is allowed.
+            if( index < 0 || itemCount < index || count < 0 || itemCount < count || itemCount < index + count )
             {
                 throw new ArgumentOutOfRangeException();
             }
@@ -274,7 +275,6 @@ namespace Branoria.RapidScope.Chart
         /// <returns></returns>
         public List<ChartPoint> ToList()
         {
-            // Throws when the buffer is empty, since GetRange rejects index 0 with itemCount 0.
             return GetRange( 0, itemCount );
         }
 

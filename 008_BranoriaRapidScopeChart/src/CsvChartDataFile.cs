@@ -161,7 +161,8 @@ namespace Branoria.RapidScope.Chart
             List<StringBuilder> lines = new List<StringBuilder>();
 
             // Each series fills its own column pair, and row l holds the l-th point of every
-            // series; a shorter series leaves later rows without its columns, so they shift left.
+            // series; a shorter series leaves its columns empty in the later rows.
+            int series = 0;
             foreach( IList<ChartPoint> ary in pointsArray )
             {
                 int l = 0;
@@ -171,6 +172,9 @@ namespace Branoria.RapidScope.Chart
                     {
                         lines.Add( new StringBuilder() );
                     }
+                    // Each written pair holds two commas; the pairs of earlier series that ended
+                    // before this row are written empty first.
+                    lines[l].Insert( lines[l].Length, ",,", series - lines[l].ToString().Count( c => c == ',' ) / 2 );
 
                     if( point.RawData != null )
                     {
@@ -196,6 +200,7 @@ namespace Branoria.RapidScope.Chart
                 }
 
                 floatFlag >>= 1;
+                series++;
             }
 
             // 書き込みするファイルを開く
@@ -217,8 +222,11 @@ namespace Branoria.RapidScope.Chart
             {
                 using( StreamReader sr = new StreamReader( filePath ) )
                 {
-                    // An empty file gives a null first line and Split then throws.
                     string headerLine = sr.ReadLine();
+                    if( headerLine == null )
+                    {
+                        return false;
+                    }
                     string[] headerStr = headerLine.Split( ',' );
                     if( !CsvChartDataHeader.CheckHeader( headerStr, product, samplingCycle ) )
                     {
@@ -238,7 +246,7 @@ namespace Branoria.RapidScope.Chart
                         // load, leaving the points read so far in the list.
                         uint timecount = uint.Parse( values[0] );
 
-                        if( lastTimeCount < timecount )
+                        if( lastTimeCount < timecount && 0 < curFileHeader.Delta )
                         {
                             // Number of Delta steps between two times, rounded to nearest; e.g.
                             // Delta 10 and a jump from 100 to 140 gives (40 + 5) / 10 = 4, so

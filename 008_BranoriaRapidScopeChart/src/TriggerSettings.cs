@@ -151,9 +151,7 @@ namespace Branoria.RapidScope.Chart
                 if( this.targetCh != value )
                 {
                     this.targetCh = value;
-                    // The notification name is TargetChannel, the same as the ini key, not the
-                    // property name, so listeners bound by property name will not see the change.
-                    NotifyPropertyChanged( "TargetChannel" );
+                    NotifyPropertyChanged( "TargetCh" );
                 }
             }
         }
@@ -341,9 +339,7 @@ namespace Branoria.RapidScope.Chart
                 }
                 catch
                 {
-                    // Sets the field directly, so no Timing change notification is raised for the
-                    // fallback.
-                    this.timing = TriggerTiming.First;
+                    this.Timing = TriggerTiming.First;
                     //タイミング設定のない時はここ
                 }
                 this.Position = ini.GetValueInt( "Trigger", "Position" );

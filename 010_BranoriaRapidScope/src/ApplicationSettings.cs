@@ -80,10 +80,8 @@ namespace Branoria.RapidScope
                 // MinHeight.
                 ini.SetValue("MainForm", "Height", Math.Max( MinHeight, this.FormHeight ));
 
-                // A panel's key is written only when it is shown, so hiding a panel leaves any
-                // earlier "Show" entry in the file untouched.
-                if (this.ShowParameterForm) { ini.SetValue("ParameterForm", "Show", this.ShowParameterForm); }
-                if (this.ShowLogForm) { ini.SetValue("LogForm", "Show", this.ShowLogForm); }
+                ini.SetValue("ParameterForm", "Show", this.ShowParameterForm);
+                ini.SetValue("LogForm", "Show", this.ShowLogForm);
 
                 ini.SetValue("MainForm", "MapFilename", this.MapFilename);
                 ini.SetValue("MainForm", "ScreenshotFilename", this.ScreenshotFilename);

@@ -341,13 +341,14 @@ namespace Branoria.RapidScope.Lsi
                 {
                     try
                     {
-                        // Base-16 conversion accepts a leading "0x". On failure the box is reset
-                        // to address zero and no request is sent.
+                        // Base-16 conversion accepts a leading "0x". On failure the box and the
+                        // setting are reset to address zero and no request is sent.
                         address = Convert.ToUInt32(addressText, 16);
                     }
                     catch (Exception ex)
                     {
                         _readComponents[index].Address.Text = ConvertAddressTextForCpuType(0, _cpuType);
+                        RapidScope.Settings.MatisseBasicSettings.Instance.ReadAddresses[index] = _readComponents[index].Address.Text;
                         return;
                     }
                 }
@@ -415,11 +416,21 @@ namespace Branoria.RapidScope.Lsi
                     catch (Exception ex)
                     {
                         _writeComponents[index].Address.Text = ConvertAddressTextForCpuType(0, _cpuType);
+                        RapidScope.Settings.MatisseBasicSettings.Instance.WriteAddresses[index] = _writeComponents[index].Address.Text;
                         return;
                     }
                 }
                 var size = Convert.ToUInt32(_writeComponents[index].Size.SelectedItem.ToString());
-                uint data = Convert.ToUInt32(_writeComponents[index].Data.Text, 16);
+                uint data;
+                try
+                {
+                    data = Convert.ToUInt32(_writeComponents[index].Data.Text, 16);
+                }
+                catch (Exception)
+                {
+                    // Data that is not hex, or too long for 32 bits, sends no request.
+                    return;
+                }
                 switch (size)
                 {
                     case 1:

@@ -456,10 +456,9 @@ namespace Branoria.UiComponents
             
             double v = gap / gauge1;
             double result = (Maximum - Minimum) * v + Minimum;
-            // The result is always rounded up to a whole number, whatever MinimumChange or
-            // ScaleLabelDecimalPlaces is. A gap of 100 on a 0 to 100 scale gives 37.04, returned
-            // as 38. The Value setter clamps any result past Maximum.
-            return Math.Ceiling(result);
+            // The result is rounded to the nearest value with ScaleLabelDecimalPlaces decimals. A
+            // gap of 100 on a 0 to 100 scale gives 37.04, returned as 37 with no decimals.
+            return Math.Round(result, ScaleLabelDecimalPlaces);
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Branoria.UiComponents
         }
         public override object DefaultNewRowValue
         {
-            get { return "0x0"; }
+            get { return Hexadecimal ? "0x0" : "0"; }
         }
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
         {

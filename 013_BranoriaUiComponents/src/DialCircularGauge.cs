@@ -308,7 +308,7 @@ namespace Branoria.UiComponents
             // of 270° − angle, along angle + 217°.
             double leftRadian = CoordinateUtil.CalcRadian((angle - 180.0) - (pointerAngle / 2));
             double rightRadian = CoordinateUtil.CalcRadian((270.0 - angle) - (pointerAngle / 2));
-            double pointerLength = this.PointerSize / Math.Cos((double)(pointerAngle / 2));
+            double pointerLength = this.PointerSize / Math.Cos(CoordinateUtil.CalcRadian(pointerAngle / 2));
             using (GraphicsPath path = new GraphicsPath())
             {
                 PointF p1 = new PointF((float)(center.X + (gaugeRadius * Math.Cos(radian))), (float)(center.Y + (gaugeRadius * Math.Sin(radian))));

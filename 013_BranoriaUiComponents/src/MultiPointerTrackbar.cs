@@ -27,9 +27,9 @@ namespace Branoria.UiComponents
 			}
 			set
 			{
-				// The handler that registers listeners is attached only to the collection created
-				// in the constructor.
+				_subPointers.CollectionChanged -= SubPointers_CollectionChanged;
 				_subPointers = value;
+				_subPointers.CollectionChanged += SubPointers_CollectionChanged;
 				Invalidate();
 			}
 		}
@@ -46,22 +46,24 @@ namespace Branoria.UiComponents
 			InitializeComponent();
 
 			_subPointers = new PointerCollection();
-			_subPointers.CollectionChanged += (sender, e) =>
+			_subPointers.CollectionChanged += SubPointers_CollectionChanged;
+		}
+
+		private void SubPointers_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+		{
+			// Removes and resets carry no new items, so only additions register listeners.
+			if (e.NewItems == null)
 			{
-				// Removes and resets carry no new items, so only additions register listeners.
-				if (e.NewItems == null)
+				return;
+			}
+			for (int i = 0; i < e.NewItems.Count; ++i)
+			{
+				if (e.NewItems[i] is Pointer)
 				{
-					return;
+					((Pointer)e.NewItems[i]).AddListener((IPointerValueListener)this);
+					( (Pointer) e.NewItems[i] ).AddListener((IPointerRedrawListener)this);
 				}
-				for (int i = 0; i < e.NewItems.Count; ++i)
-				{
-					if (e.NewItems[i] is Pointer)
-					{
-						((Pointer)e.NewItems[i]).AddListener((IPointerValueListener)this);
-						( (Pointer) e.NewItems[i] ).AddListener((IPointerRedrawListener)this);
-					}
-				}
-			};
+			}
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

@@ -156,6 +156,7 @@ namespace Branoria.UiComponents
 				if (_pointer.Style != value)
 				{
 					_pointer.Style = value;
+					Invalidate();
 				}
 			}
 		}

@@ -313,5 +313,95 @@ namespace RapidScope.Tests
             Assert.False(read);
             Assert.Equal(new[] { "Invalid CSV File" }, messages);
         }
+
+        [Fact]
+        public void BFloat16KeepsTheSignOfItsSpecialValues()
+        {
+            _app.Ui(() =>
+            {
+                System.Func<byte[], float> convert = bytes => (float)AppFixture.Call(_chart, "ConvertBfloat16ToFloat32", new object[] { bytes });
+                Assert.Equal(-1f, convert(new byte[] { 0x80, 0xBF }));
+                Assert.Equal(float.NegativeInfinity, convert(new byte[] { 0x80, 0xFF }));
+                Assert.Equal(-(float)System.Math.PI, convert(new byte[] { 0x49, 0xC0 }));
+            });
+        }
+
+        [Fact]
+        public void SettingsLeftOutOrMistypedKeepTheChartWorking()
+        {
+            var path = TestEnvironment.TempFile();
+            File.WriteAllLines(path, File.ReadAllLines(Branoria.RapidScope.Settings.SettingClass.SettingFilePathDefault).Where(line => !line.StartsWith("Cursor=")));
+            _app.Ui(() =>
+            {
+                // An offset that is not a number is not taken.
+                var offsetBox = Field<List<TextBox>>("_chYOffsetTextBoxList")[1];
+                var offset = ChannelSettings.Instance[1].YOffset1;
+                offsetBox.Text = "abc";
+                AppFixture.Call(_chart, "chYOffsetTextBox_KeyUp", offsetBox, new KeyEventArgs(Keys.Return));
+                Assert.Equal(offset, ChannelSettings.Instance[1].YOffset1);
+
+                // A file without a cursor entry keeps the cursor channel.
+                ChartSettings.Instance.CursorCh = TargetCh.Ch1;
+                ChartSettings.Instance.RestoreSettings(path);
+                Assert.Equal(TargetCh.Ch1, ChartSettings.Instance.CursorCh);
+                ChartSettings.Instance.CursorCh = TargetCh.Off;
+            });
+        }
+
+        [Fact]
+        public void DrawnDataFollowsTheRollModeAndTheAverage()
+        {
+            _app.Ui(() =>
+            {
+                var settings = ChartSettings.Instance;
+                var kept = settings.ChartSlideSize + (int)(settings.RollModeIntervalMs / FpgaSettings.Instance.MsPerNbdData);
+                var buffers = Enumerable.Range(0, ChannelSetting.NumChannels).Select(ch => new ChartPoints(kept + 100)).ToArray();
+                foreach (var buffer in buffers)
+                {
+                    for (var i = 0; i < kept + 100; i++)
+                    {
+                        buffer.Add((uint)i, i, i);
+                    }
+                }
+                settings.RollMode = RollMode.Auto;
+                try
+                {
+                    AppFixture.Call(_chart, "ShiftChartData", buffers, settings);
+                }
+                finally
+                {
+                    settings.RollMode = RollMode.Off;
+                    Restart();
+                }
+                Assert.All(buffers, buffer => Assert.Equal(kept, buffer.Count));
+
+                // A frame longer than the ones before it is averaged where they end, too.
+                try
+                {
+                    AppFixture.Call(_chart, "SetGraphEnable", 2, true);
+                    Field<ComboBox>("otherOptionAverageComboBox").SelectedItem = "4";
+                    System.Func<int, IList<ChartPoint>[]> frame = length => Enumerable.Range(0, ChannelSetting.NumChannels)
+                        .Select(ch => (IList<ChartPoint>)Enumerable.Range(1, length).Select(i => new ChartPoint((uint)i, i * 10) { TypedData = i * 10 }).ToList()).ToArray();
+                    AppFixture.Call(_chart, "CalcAverage", new object[] { frame(3) });
+                    var averaged = (IList<ChartPoint>[])AppFixture.Call(_chart, "CalcAverage", new object[] { frame(5) });
+                    Assert.Equal(new[] { 10, 20, 30, 40, 50 }, averaged[2].Select(p => (int)p.TypedData));
+
+                    // Outside roll mode, data shorter than the chart ends at its right edge.
+                    using (var bitmap = new System.Drawing.Bitmap(_chart.Width, _chart.Height))
+                    {
+                        AppFixture.Call(_chart, "PaintChartLines", bitmap, frame(2));
+                        var color = ChannelSettings.Instance[2].Color.ToArgb();
+                        var drawn = Enumerable.Range(0, bitmap.Width).Where(x => Enumerable.Range(0, bitmap.Height).Any(y => bitmap.GetPixel(x, y).ToArgb() == color)).ToList();
+                        Assert.NotEmpty(drawn);
+                        Assert.True(drawn.First() > bitmap.Width / 2);
+                    }
+                }
+                finally
+                {
+                    Field<ComboBox>("otherOptionAverageComboBox").SelectedItem = "Off";
+                    AppFixture.Call(_chart, "SetGraphEnable", 2, false);
+                }
+            });
+        }
     }
 }

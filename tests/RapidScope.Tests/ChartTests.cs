@@ -46,6 +46,10 @@ namespace RapidScope.Tests
             var asInt = new ChartPoint(1, 1) { TypedData = 3 };
             new CsvChartDataFile().SaveCsvFile(path, new IList<ChartPoint>[] { new[] { asInt, new ChartPoint(2) }, new[] { asFloat } }, new CsvChartDataHeader("P", "V", "All", 1, 1), 0b10);
             Assert.Equal(new[] { "P,V,All,1,1", "1,3,1,1.5,", "2,," }, File.ReadAllLines(path));
+
+            // Rows past a shorter series keep its columns empty before a longer one.
+            new CsvChartDataFile().SaveCsvFile(path, new IList<ChartPoint>[] { new[] { asInt }, new[] { asInt, new ChartPoint(2, 4) { TypedData = 4 } } }, new CsvChartDataHeader("P", "V", "All", 1, 1), 0);
+            Assert.Equal(new[] { "P,V,All,1,1", "1,3,1,3,", ",,2,4," }, File.ReadAllLines(path));
         }
 
         [Fact]
@@ -91,6 +95,12 @@ namespace RapidScope.Tests
             ring.AddFirst(1, 10);
             Assert.Equal(new int?[] { 10, 20, 30 }, ring.ToList().Select(p => p.RawData));
             Assert.Equal(new uint[] { 2, 3 }, ring.GetRange(1, 2).Select(p => p.TimeCount));
+            Assert.Empty(new ChartPointRingBuffer(2).ToList());
+
+            // A copy into an array starts at the index given.
+            var array = new ChartPoint[3];
+            Points(5, 6).CopyTo(array, 1);
+            Assert.Equal(new int?[] { null, 5, 6 }, array.Select(p => p.RawData));
         }
 
         [Fact]
@@ -100,8 +110,12 @@ namespace RapidScope.Tests
             File.WriteAllText(path, "[Trigger]\nTargetChannel=Ch3\nMode=Single\nType=Negative\nTiming=Bad\nPosition=5\nPositionPointerValue=1.5\nLevel=-20\nLevelPointerValue=2\n"
                 + "[Fpga]\nClockSpeed=48000000\nWaitTimeMs=10\nSamplingCycle=7\nNumPacketReceive=9\n[DebugInterface]\nClockSpeed=1000000\n");
 
+            TriggerSettings.Instance.TargetCh = TargetCh.Off;
+            var changed = new List<string>();
+            TriggerSettings.Instance.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
             TriggerSettings.Instance.RestoreSettings(path);
             Assert.Equal(TargetCh.Ch3, TriggerSettings.Instance.TargetCh);
+            Assert.Contains("TargetCh", changed);
             Assert.Equal(TriggerMode.Single, TriggerSettings.Instance.Mode);
             Assert.Equal(TriggerType.Negative, TriggerSettings.Instance.Type);
             Assert.Equal(TriggerTiming.First, TriggerSettings.Instance.Timing);

@@ -1,4 +1,5 @@
 using System.IO;
+using Branoria.RapidScope;
 using Branoria.RapidScope.Settings;
 using Xunit;
 
@@ -57,6 +58,28 @@ namespace RapidScope.Tests
         }
 
         [Fact]
+        public void HiddenPanelsStayHiddenAfterSaveAndRestore()
+        {
+            var path = TestEnvironment.TempFile();
+            File.WriteAllText(path, "[ParameterForm]\nShow=True\n[LogForm]\nShow=True\n");
+            var settings = ApplicationSettings.Instance;
+            var shown = new[] { settings.ShowParameterForm, settings.ShowLogForm };
+            try
+            {
+                settings.ShowParameterForm = false;
+                settings.ShowLogForm = false;
+                settings.SaveSettings(path);
+                settings.RestoreSettings(path, false);
+                Assert.Equal(new[] { false, false }, new[] { settings.ShowParameterForm, settings.ShowLogForm });
+            }
+            finally
+            {
+                settings.ShowParameterForm = shown[0];
+                settings.ShowLogForm = shown[1];
+            }
+        }
+
+        [Fact]
         public void PrepareUserSettingFileCopiesTheDefaultAndBacksUpAnOlderVersion()
         {
             SettingClass.VendorName = "BRANORIA";
@@ -78,6 +101,17 @@ namespace RapidScope.Tests
             SettingClass.PrepareUserSettingFile(user);
             Assert.True(File.Exists(user + ".backup0.9.0"));
             Assert.Equal(File.ReadAllText(SettingClass.SettingFilePathDefault), File.ReadAllText(user));
+
+            // Another path is prepared and backed up in its own place; the user file is left alone.
+            var other = Path.Combine(TestEnvironment.TempFile(), "settings.ini");
+            SettingClass.PrepareUserSettingFile(other);
+            Assert.Equal(File.ReadAllText(SettingClass.SettingFilePathDefault), File.ReadAllText(other));
+            File.WriteAllText(other, "[MetaInfo]\nVersion=0.10.0\n");
+            File.WriteAllText(user, "[MetaInfo]\nVersion=0.9.0\n");
+            SettingClass.PrepareUserSettingFile(other);
+            Assert.True(File.Exists(other + ".backup0.10.0"));
+            Assert.Equal(File.ReadAllText(SettingClass.SettingFilePathDefault), File.ReadAllText(other));
+            Assert.Equal("[MetaInfo]\nVersion=0.9.0\n", File.ReadAllText(user));
         }
     }
 }

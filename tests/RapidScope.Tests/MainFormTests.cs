@@ -72,6 +72,24 @@ namespace RapidScope.Tests
         }
 
         [Fact]
+        public void LsiFormSendsNoWriteOfTextThatIsNotHex()
+        {
+            var messages = _app.Ui(() =>
+            {
+                _app.Lsi("memoryWriteAddress1ComboBox").Text = "0x20000100";
+                _app.Lsi("memoryWriteData1TextBox").Text = "not hex";
+                ((Button)_app.Lsi("memoryWrite1Button")).PerformClick();
+
+                // An address that only starts like hex is reset in the settings as well, which
+                // the form reads back when the settings are reflected.
+                _app.Lsi("memoryWriteAddress1ComboBox").Text = "0xZZ";
+                ((Button)_app.Lsi("memoryWrite1Button")).PerformClick();
+                Assert.Equal("0x00000000", MatisseBasicSettings.Instance.WriteAddresses[0]);
+            });
+            Assert.Empty(messages);
+        }
+
+        [Fact]
         public void FileMapfileFillsTheListsAndTheLsiFormUsesItsNames()
         {
             var chart = _app.Chart;

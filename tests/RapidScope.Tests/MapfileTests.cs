@@ -9,7 +9,7 @@ namespace RapidScope.Tests
     {
         [Theory]
         [InlineData("arm.map", "counter:0x20000000:4|speed:0x20000004:2")]
-        [InlineData("gnu.map", "counter:0x00000100:4|flag:0x00000104:2|buffer:0x00000200:8")]
+        [InlineData("gnu.map", "counter:0x00000100:4|flag:0x00000104:2|total:0x00000108:8|buffer:0x00000200:8")]
         [InlineData("lexide.map", "counter:0x00000100:4|flag:0x00000104:2|buffer:0x00000200:8")]
         [InlineData("iar.map", "counter:0x20000000:0x4|a_long_variable_name_in_two_lines:0x20000008:0x2")]
         public void EachFormatGivesItsDataVariables(string file, string expected)
@@ -18,6 +18,20 @@ namespace RapidScope.Tests
 
             var rows = table.Select(row => string.Join(":", row[(int)MapfileParser.VariableField.Name], row[(int)MapfileParser.VariableField.Addr], row[(int)MapfileParser.VariableField.Size]));
             Assert.Equal(expected, string.Join("|", rows));
+        }
+
+        [Fact]
+        public void SymbolsKeepTheirObjectAndAMissingSectionGivesNone()
+        {
+            var table = MapfileParser.GetVariableTable(TestEnvironment.DataPath("gnu.map"));
+            Assert.Equal(new[] { "main.o", "main.o", "util.o", "main.o" }, table.Select(row => row[(int)MapfileParser.VariableField.Object]));
+
+            foreach (var file in new[] { "gnu.map", "lexide.map" })
+            {
+                var path = TestEnvironment.TempFile();
+                File.WriteAllLines(path, File.ReadAllLines(TestEnvironment.DataPath(file)).Where(line => !line.Contains("bss") && !line.Contains("buffer")));
+                Assert.Equal(new[] { "counter", "flag" }, MapfileParser.GetVariableTable(path).Take(2).Select(row => row[(int)MapfileParser.VariableField.Name]));
+            }
         }
 
         [Fact]

@@ -118,6 +118,29 @@ namespace RapidScope.Tests
             lost.QueryInitCompleted();
             Assert.True(lostReports.TryTake(out report, Timeout));
             Assert.Equal(ErrorCode.NetworkConnectionError, (ErrorCode)report.ErrorCode);
+
+            // So is a sampling stream that cannot connect.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            lost.StartReceivingSamplingData();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            Assert.True(lostReports.TryTake(out report, Timeout));
+            Assert.Equal(ErrorCode.NetworkConnectionError, (ErrorCode)report.ErrorCode);
+
+            // And a relay that answers Busy and is gone when the request is sent again.
+            var busy = new TcpListener(IPAddress.Loopback, 0);
+            busy.Start();
+            var busyClient = new MtProxyClient(IPAddress.Loopback, ((IPEndPoint)busy.LocalEndpoint).Port);
+            var busyReports = new BlockingCollection<ErrorReport>();
+            busyClient.ErrorReportReceived += (ErrorReport r, ref double time) => busyReports.Add(r);
+            busyClient.QueryInitCompleted();
+            using (var connection = busy.AcceptTcpClient())
+            {
+                busy.Stop();
+                connection.GetStream().Write(new byte[] { 0, 0, 0, (byte)StatusCode.Busy }, 0, 4);
+            }
+            Assert.True(busyReports.TryTake(out report, Timeout));
+            Assert.Equal(ErrorCode.NetworkConnectionError, (ErrorCode)report.ErrorCode);
         }
     }
 }

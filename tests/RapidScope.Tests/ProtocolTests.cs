@@ -50,6 +50,11 @@ namespace RapidScope.Tests
             args.ReadUInt();
             Assert.Throws<InvalidApiParameterException>(() => args.ReadFinished());
 
+            // A source read from its middle gives the bytes from there.
+            var source = new MemoryStream(new byte[] { 9, 9, 9, 9, 0, 0, 0, 2 });
+            source.Position = 4;
+            Assert.Equal(2u, new ArgStream(source, 4).ReadUInt());
+
             // Reading past the data itself.
             args = Args(-1, 0, 0);
             Assert.Throws<System.ArgumentException>(() => args.ReadUInt());

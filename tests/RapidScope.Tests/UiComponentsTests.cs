@@ -43,6 +43,14 @@ namespace RapidScope.Tests
             trackbar.RenotifyPointerValue();
             Assert.Equal(2, reported.Count);
             Assert.Same(sub, reported[1]);
+
+            // Pointers added to a collection that replaced the first one report as well.
+            trackbar.SubPointers = new PointerCollection();
+            var next = new Pointer();
+            trackbar.SubPointers.Add(next);
+            reported.Clear();
+            next.Value = 4;
+            Assert.Equal(new[] { next }, reported);
         }
 
         [Fact]
@@ -57,6 +65,10 @@ namespace RapidScope.Tests
             var cell = (DataGridViewNumericUpDownCell)grid.Rows[0].Cells[0];
             Assert.Equal(new object[] { 1m, 65535m, true }, new object[] { cell.Minimum, cell.Maximum, cell.Hexadecimal });
             Assert.Equal("0xFF", cell.ParseFormattedValue(255m, cell.InheritedStyle, null, null));
+
+            // A new row's value is written in the base of the cell.
+            Assert.Equal("0x0", cell.DefaultNewRowValue);
+            Assert.Equal("0", new DataGridViewNumericUpDownCell { Hexadecimal = false }.DefaultNewRowValue);
         }
 
         [Fact]

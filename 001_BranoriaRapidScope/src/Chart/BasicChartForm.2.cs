@@ -215,11 +215,8 @@ namespace Branoria.RapidScope.Chart {
             // Roll-mode interval converted to a sample count. Example: 500 ms at 0.1 ms per sample
             // gives 5000 samples kept beyond ChartSlideSize.
             int roolModeThreshold = (int)(chartSettings.RollModeIntervalMs / FpgaSettings.Instance.MsPerNbdData);
-            // The condition holds only when the threshold is negative. With a non-negative
-            // threshold nothing is removed in auto roll.
-            if (chartPoints[i].Count - chartSettings.ChartSlideSize + roolModeThreshold <
-                chartPoints[i].Count) {
-              chartPoints[i].RemoveHead(chartPoints[i].Count - chartSettings.ChartSlideSize + roolModeThreshold);
+            if (0 < chartPoints[i].Count - chartSettings.ChartSlideSize - roolModeThreshold) {
+              chartPoints[i].RemoveHead(chartPoints[i].Count - chartSettings.ChartSlideSize - roolModeThreshold);
             }
           } else if (chartSettings.RollMode == RollMode.Single) {
             // Single roll mode stops drawing once the buffer reaches the slide size instead of
@@ -503,11 +500,16 @@ namespace Branoria.RapidScope.Chart {
         var averagedDataCount = _averageBuf[chCount].Count(data => data.Count() != 0);
         for (uint i = 0; i < drawData[chCount].Count; i++) {
           int avg = 0;
+          // Slots filled while the frame was shorter lack the later keys and are left out there.
+          var averagedSlots = 0;
           for (int bufCount = 0; bufCount < averagedDataCount; bufCount++) {
-            avg += _averageBuf[chCount][bufCount][i];
+            if (_averageBuf[chCount][bufCount].TryGetValue(i, out var value)) {
+              avg += value;
+              averagedSlots++;
+            }
           }
 
-          avg = avg / averagedDataCount;
+          avg = avg / averagedSlots;
           returnValue[chCount].Add(new ChartPoint(drawData[chCount][(int)i].TimeCount, avg) { TypedData = avg });
         }
       }
@@ -532,7 +534,10 @@ namespace Branoria.RapidScope.Chart {
 
     private void InterporationHead(Dictionary<uint, int> data, int interporationSize) {
       // Extrapolates the missing leading keys backwards from the first present key and the slope
-      // to the next one. The scan starts at 1, so a present key 0 is not used as the anchor.
+      // to the next one. Nothing is missing when key 0 is present.
+      if (data.ContainsKey(0)) {
+        return;
+      }
       for (int headIndex = 1; headIndex < interporationSize; headIndex++) {
         if (data.ContainsKey((uint)headIndex)) {
           var diff = data[(uint)(headIndex + 1)] - data[(uint)headIndex];

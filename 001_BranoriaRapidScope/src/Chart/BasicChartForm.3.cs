@@ -28,7 +28,7 @@ namespace Branoria.RapidScope.Chart
 
         //ロールモード非描画時のオフセット
         int offset = 0;
-        if (RollMode.Off != ChartSettings.Instance.RollMode && !(_rollModeChartFilled))
+        if (RollMode.Off == ChartSettings.Instance.RollMode || !(_rollModeChartFilled))
         {
           // Outside roll mode, or before the roll chart has filled, short data is shifted right so
           // its last point sits at the right edge; with an X length of 1000 and 300 points the
@@ -213,6 +213,7 @@ namespace Branoria.RapidScope.Chart
       UInt32 exponent = (UInt32)(((bfloat16Data[1] & 0x7f) << 1) | ((bfloat16Data[0] & 0x80) >> 7));
       UInt32 mantissa = (UInt32)(bfloat16Data[0] & 0x7f);
       float float32Data = 0;
+      float sign = (bfloat16Data[1] & 0x80) == 0 ? 1 : -1;
 
       if (exponent == 0 && mantissa == 0)
       {
@@ -220,15 +221,15 @@ namespace Branoria.RapidScope.Chart
       }
       else if (exponent == 0xFF && mantissa == 0)
       {
-        float32Data = float.PositiveInfinity;
+        float32Data = sign * float.PositiveInfinity;
       }
       else if (exponent == 128 && mantissa == 73)
       {
-        float32Data = (float)Math.PI;
+        float32Data = sign * (float)Math.PI;
       }
       else if (exponent == 125 && mantissa == 43)
       {
-        float32Data = (float)(1.0 / (double)3.0);
+        float32Data = sign * (float)(1.0 / (double)3.0);
       }
       else if (!((exponent == 0xFF) && ((mantissa == 65) || (mantissa == 1))))
       {

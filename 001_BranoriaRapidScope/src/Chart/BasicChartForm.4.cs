@@ -552,8 +552,8 @@ namespace Branoria.RapidScope.Chart
         {
             var trigSetting = TriggerSettings.Instance;
 
-            // 無効になっているチャンネルをトリガーに設定していた場合( < NumChannels)、トリガの対象を無効化する。
-            if (ChannelSetting.NumChannels < (int)TriggerSettings.Instance.TargetCh)
+            // 無効になっているチャンネルをトリガーに設定していた場合( >= NumChannels)、トリガの対象を無効化する。
+            if (ChannelSetting.NumChannels <= (int)TriggerSettings.Instance.TargetCh)
             {
                 TriggerSettings.Instance.TargetCh = TargetCh.Off;
             }

@@ -104,7 +104,11 @@ namespace Branoria.RapidScope.Chart
                 ChartSettings chartSettings = ChartSettings.Instance;
                 ChannelSetting chanSetting = ChannelSettings.Instance[chIndex];
 
-                double yOffsetValue = Convert.ToDouble(_chYOffsetTextBoxList[chIndex].Text);
+                double yOffsetValue;
+                if (!double.TryParse(_chYOffsetTextBoxList[chIndex].Text, out yOffsetValue))
+                {
+                    return;
+                }
                 // The pointer value is clamped to the trackbar range. YOffset1 below is not
                 // clamped.
                 double val = PointToPointerOffset(offsetMultiPointerTrackbar, chIndex, yOffsetValue);
