@@ -161,7 +161,8 @@ namespace Branoria.RapidScope.Chart
             List<StringBuilder> lines = new List<StringBuilder>();
 
             // Each series fills its own column pair, and row l holds the l-th point of every
-            // series; a shorter series leaves its columns empty in the later rows.
+            // series; a shorter series leaves its columns empty in the rows that a longer series
+            // after it fills.
             int series = 0;
             foreach( IList<ChartPoint> ary in pointsArray )
             {
