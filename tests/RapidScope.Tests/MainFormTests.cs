@@ -35,6 +35,23 @@ namespace RapidScope.Tests
             });
         }
 
+        // A read is answered through the stand-in after the requests queued before it, so the box
+        // is polled for the answer.
+        private string LsiTextOnceItIs(string name, string expected)
+        {
+            string text = null;
+            for (var i = 0; i < 50; i++)
+            {
+                _app.Ui(() => text = _app.Lsi(name).Text);
+                if (text == expected)
+                {
+                    break;
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+            return text;
+        }
+
         [Fact]
         public void LsiFormReadsBackWhatItWroteAndKeepsArmAlignment()
         {
@@ -49,11 +66,8 @@ namespace RapidScope.Tests
                 ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
             });
             Assert.Empty(messages);
-            _app.Ui(() =>
-            {
-                Assert.Equal("0xBEEF", _app.Lsi("memoryWriteData1TextBox").Text);
-                Assert.Equal("0x0000BEEF", _app.Lsi("memoryReadData1TextBox").Text);
-            });
+            _app.Ui(() => Assert.Equal("0xBEEF", _app.Lsi("memoryWriteData1TextBox").Text));
+            Assert.Equal("0x0000BEEF", LsiTextOnceItIs("memoryReadData1TextBox", "0x0000BEEF"));
 
             // A misaligned 4-byte read is refused; an address that is not hex resets the box.
             messages = _app.Ui(() =>
@@ -113,7 +127,7 @@ namespace RapidScope.Tests
                 ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
             });
             Assert.Equal(0x14u, _app.Server.Target.Read(SimulatedTarget.AmplitudeAddress, 2));
-            _app.Ui(() => Assert.Equal("0x0014", _app.Lsi("memoryReadData1TextBox").Text));
+            Assert.Equal("0x0014", LsiTextOnceItIs("memoryReadData1TextBox", "0x0014"));
 
             // CPU reset clears the target's memory.
             _app.Ui(() =>
