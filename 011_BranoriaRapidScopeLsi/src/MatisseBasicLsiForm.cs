@@ -353,6 +353,9 @@ namespace Branoria.RapidScope.Lsi
                     }
                 }
                 var size = Convert.ToUInt32(_readComponents[index].Size.SelectedItem.ToString());
+                // An answer that came after an earlier read's wait had ended is dropped, so the
+                // wait below takes this read's own answer.
+                _singleResponseTable.TryRemove(BuiltinSingleApiId.ReadParameter, out _);
                 switch (size)
                 {
                     case 1:

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Branoria.MtProxy.Common;
 using Branoria.MtProxy.Stub;
 using Branoria.RapidScope;
 using Branoria.RapidScope.Plugin;
@@ -36,7 +37,8 @@ namespace RapidScope.Tests
         }
 
         // A read is answered through the stand-in after the requests queued before it, so the box
-        // is polled for the answer.
+        // is polled for the answer; an answer later than the form's 1 s wait is not shown, so Read
+        // is clicked again when the box has not changed after about 1.5 s, as a user would.
         private string LsiTextOnceItIs(string name, string expected)
         {
             string text = null;
@@ -46,6 +48,10 @@ namespace RapidScope.Tests
                 if (text == expected)
                 {
                     break;
+                }
+                if (i % 15 == 14)
+                {
+                    _app.Ui(() => ((Button)_app.Lsi("memoryRead1Button")).PerformClick());
                 }
                 System.Threading.Thread.Sleep(100);
             }
@@ -63,7 +69,12 @@ namespace RapidScope.Tests
                 ((Button)_app.Lsi("memoryWrite1Button")).PerformClick();
                 _app.Lsi("memoryReadAddress1ComboBox").Text = "20000100";
                 ((ComboBox)_app.Lsi("memoryReadDataSize1ComboBox")).SelectedItem = "4";
+                // An answer that came after an earlier read's wait is not this read's.
+                var late = new ResponseData { Receivers = Node.LsiPlugin, ParameterId = (uint)BuiltinSingleApiId.ReadParameter << 16, Data = 0xDEAD };
+                var time = 0.0;
+                ((ILsiForm)_app.Lsi("memoryRead1Button").FindForm()).OnSingleApiResponseReceived(ref late, ref time);
                 ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
+                Assert.NotEqual("0x0000DEAD", _app.Lsi("memoryReadData1TextBox").Text);
             });
             Assert.Empty(messages);
             _app.Ui(() => Assert.Equal("0xBEEF", _app.Lsi("memoryWriteData1TextBox").Text));
@@ -137,8 +148,8 @@ namespace RapidScope.Tests
                 ((Button)_app.Lsi("cpuResetButton")).PerformClick();
                 _app.Lsi("memoryReadAddress1ComboBox").Text = "0x20000100";
                 ((Button)_app.Lsi("memoryRead1Button")).PerformClick();
-                Assert.Equal("0x0000", _app.Lsi("memoryReadData1TextBox").Text);
             });
+            Assert.Equal("0x0000", LsiTextOnceItIs("memoryReadData1TextBox", "0x0000"));
         }
     }
 }
