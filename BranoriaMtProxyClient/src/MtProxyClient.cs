@@ -169,11 +169,11 @@ namespace Branoria.MtProxy.Client
         /// <param name="value"> Value </param>
         public void NotifyValueToOtherNode(Node sender, Node receivers, uint address, uint value)
         {
-            // Wire layout: type, API id, token, then the id-specific arguments; the id here is 3.
+            // Wire layout: type, API id, token, then the id-specific arguments.
             var apiParams = new[]
                 {
                     (uint)ApiType.Single,
-                    3u,
+                    (uint)BuiltinSingleApiId.NotifyToOtherNode,
                     MtProxyConstants.BuiltinApiToken,
                     (uint)sender,
                     (uint)receivers,
@@ -189,12 +189,12 @@ namespace Branoria.MtProxy.Client
         /// </summary>
         public void QueryInitCompleted()
         {
-            // API id 0 of type Special is what IsQueryInitCompletedRequest recognizes, and its
-            // reply raises InitCompleted instead of SpecialApiResponseReceived.
+            // QueryInitComplete of type Special is what IsQueryInitCompletedRequest recognizes, and
+            // its reply raises InitCompleted instead of SpecialApiResponseReceived.
             var apiParams = new[]
                 {
                     (uint)ApiType.Special,
-                    0u,
+                    (uint)BuiltinSpecialApiId.QueryInitComplete,
                     MtProxyConstants.BuiltinApiToken,
                 };
 
@@ -214,7 +214,7 @@ namespace Branoria.MtProxy.Client
             var apiParams = new[]
                 {
                     (uint)ApiType.Single,
-                    5u,
+                    (uint)BuiltinSingleApiId.ReadParameter,
                     MtProxyConstants.BuiltinApiToken,
                     (uint)sender,
                     (uint)receivers,
@@ -259,7 +259,7 @@ namespace Branoria.MtProxy.Client
             var apiParams = new uint[22];
 
             apiParams[0] = (uint) ApiType.Single;
-            apiParams[1] = 2012u;
+            apiParams[1] = (uint)BuiltinSingleApiId.SetMainLoopReceivingState8Ch;
             apiParams[2] = MtProxyConstants.BuiltinApiToken;
             apiParams[3] = args[0];
             apiParams[4] = args[1];
@@ -345,7 +345,7 @@ namespace Branoria.MtProxy.Client
                 // limit.
                 socket.ReceiveTimeout = 100;
 
-                while (socket.Available < 4)
+                while (socket.Available < MtProxyConstants.StatusCodeSize)
                 {
                     Thread.Sleep(1);
                 }
@@ -471,7 +471,7 @@ namespace Branoria.MtProxy.Client
             var apiParams = new[]
             {
                 (uint) ApiType.Single,
-                4u,
+                (uint) BuiltinSingleApiId.WriteParameter,
                 MtProxyConstants.BuiltinApiToken,
                 (uint) sender,
                 (uint) i_f,
@@ -531,7 +531,7 @@ namespace Branoria.MtProxy.Client
         protected bool IsQueryInitCompletedRequest(MtProxyApiRequestParameter param)
         {
             return IsSpecialApiRequest(param) 
-                && param.Command[1] == 0u;
+                && param.Command[1] == (uint)BuiltinSpecialApiId.QueryInitComplete;
         }
 
         protected bool IsSingleApiRequest(MtProxyApiRequestParameter param)
@@ -687,10 +687,9 @@ namespace Branoria.MtProxy.Client
                 }
 
                 // Continue processing.
-                received += handler.Receive(buffer, received, 8192 - received, SocketFlags.None);
-                var recvSize = received;
+                received += handler.Receive(buffer, received, buffer.Length - received, SocketFlags.None);
 
-                state.receivedSize = recvSize;
+                state.receivedSize = received;
             }
             catch (Exception ex)
             {
