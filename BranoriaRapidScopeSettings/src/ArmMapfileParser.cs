@@ -81,16 +81,16 @@ namespace Branoria.RapidScope.Settings
 					{
 						Match match = symbolTableParseRegex.Match(line);
 
-						List<string> array = new List<string>();
+						List<string> fields = new List<string>();
 
 						// Groups[0] is the whole match, so groups 1 to 5 are copied to give the
 						// five fields.
 						for (int i = 0; i < match.Groups.Count - 1; i++)
 						{
-							array.Add(match.Groups[i + 1].ToString());
+							fields.Add(match.Groups[i + 1].ToString());
 						}
 
-						result.Add(array.ToArray());
+						result.Add(fields.ToArray());
 					}
 				}
 
@@ -107,9 +107,7 @@ namespace Branoria.RapidScope.Settings
 
 			// Rows present in both tables are kept twice. Only "Data" rows whose object ends with
 			// "(.data)" survive the filter.
-			List<string[]> tempResult = imageSymbolTable.Concat(globalSymbolTable).ToList();
-
-			return new ParseResult(tempResult.FindAll(delegate (string[] item)
+			return new ParseResult(imageSymbolTable.Concat(globalSymbolTable).ToList().FindAll(delegate (string[] item)
 			{
 				return item[(int)SymbolTableField.Type].Equals(ImageSymbolTypes.Data) && item[(int)SymbolTableField.Object].EndsWith("(.data)");
 			}));

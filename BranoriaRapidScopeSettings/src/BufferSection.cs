@@ -175,8 +175,7 @@ namespace Branoria.RapidScope.Settings
         public uint[] GetLinkMode()
         {
             // One mode per section, in list order.
-            uint[] linkMode = this.Select(section => section.GetLinkMode()).ToArray();
-            return linkMode;
+            return this.Select(section => section.GetLinkMode()).ToArray();
         }
 
         /// <summary>

@@ -75,19 +75,19 @@ namespace Branoria.RapidScope.Settings
 						string symbol = firstLineRegex.Match(line).Groups[1].Value;
 						// The second line is consumed even when it does not match, so it is never
 						// examined as an entry of its own.
-						string sline2 = file.ReadLine();
+						string secondLine = file.ReadLine();
 
-						if (!removeRegex.IsMatch(sline2) && shortSecondLineRegex.IsMatch(sline2))
+						if (!removeRegex.IsMatch(secondLine) && shortSecondLineRegex.IsMatch(secondLine))
 						{
-							Match m = shortSecondLineRegex.Match(sline2);
+							Match m = shortSecondLineRegex.Match(secondLine);
 							string addr = m.Groups[1].Value.Replace("'", "");
 							string size = m.Groups[2].Value;
 							string type = m.Groups[3].Value;
-							string sd = m.Groups[4].Value;
+							string scope = m.Groups[4].Value;
 							string obj = m.Groups[5].Value;
 
 							// Only rows whose column after Type is "Gb" are kept.
-							if (sd == "Gb")
+							if (scope == "Gb")
 							{
 								result.Add(new string[] { symbol, addr, type, size, obj });                         // i.e. Symbol name, Addr, Data type, Size, Object file
 							}
@@ -100,10 +100,10 @@ namespace Branoria.RapidScope.Settings
 						string addr = m.Groups[2].Value.Replace("'", "");
 						string size = m.Groups[3].Value;
 						string type = m.Groups[4].Value;
-						string sd = m.Groups[5].Value;
+						string scope = m.Groups[5].Value;
 						string obj = m.Groups[6].Value;
 
-						if (sd == "Gb")
+						if (scope == "Gb")
 						{
 							result.Add(new string[] { symbol, addr, type, size, obj });                         // i.e. Symbol name, Addr, Data type, Size, Object file
 						}

@@ -34,9 +34,7 @@ namespace Branoria.RapidScope.Settings
 			ParseResult symbolTableDataSection = GetSymbolTable(mapfilePath, ".data");   // Initialized Data
 			ParseResult symbolTableBssSection  = GetSymbolTable(mapfilePath, ".bss");    // Uninitialized Data
 
-			List<string[]> tempResult = symbolTableDataSection.Concat(symbolTableBssSection).ToList();
-
-			return new ParseResult(tempResult.FindAll(delegate (string[] item)
+			return new ParseResult(symbolTableDataSection.Concat(symbolTableBssSection).ToList().FindAll(delegate (string[] item)
 			{
 				return item[(int)SymbolTableField.Type].Equals(ImageSymbolTypes.Data);
 			}));

@@ -34,9 +34,7 @@ namespace Branoria.RapidScope.Settings
 			ParseResult symbolTableDataSection = GetSymbolTable(mapfilePath, ".data");   // Initialized Data
 			ParseResult symbolTableBssSection = GetSymbolTable(mapfilePath, ".bss");     // Uninitialized Data
 
-			List<string[]> tempResult = symbolTableDataSection.Concat(symbolTableBssSection).ToList();
-
-			return new ParseResult(tempResult.FindAll(delegate (string[] item)
+			return new ParseResult(symbolTableDataSection.Concat(symbolTableBssSection).ToList().FindAll(delegate (string[] item)
 			{
 				return item[(int)SymbolTableField.Type].Equals(ImageSymbolTypes.Data);
 			}));
@@ -55,7 +53,7 @@ namespace Branoria.RapidScope.Settings
 
 			//                              .         0x00000008     0x9780 /LARGE/libds961_0_0/pgs/BREQ/fail.o
 			//                    .text          0x60020100     0x93f5 /LARGE/libds961_0_0/pgs/BREQ/fail.o
-			Regex sectionLineRegex1 = new Regex(@"^ \S+\s+(0x[0-9a-f]+)\s+(0x[0-9a-f]+)\s(.+)$", RegexOptions.IgnoreCase);
+			Regex objectLineRegex = new Regex(@"^ \S+\s+(0x[0-9a-f]+)\s+(0x[0-9a-f]+)\s(.+)$", RegexOptions.IgnoreCase);
 
 			//                           0x00000008                   fail_221fail
 			//                           0x6d47ff22                   writeln_222hold_outend = .
@@ -85,17 +83,17 @@ namespace Branoria.RapidScope.Settings
 				uint objectSize = 0;
 				string objectFile = null;
 
-				// symbolSize holds the address of the pending, not yet written symbol. A symbol's
+				// pendingSymbolAddress holds the address of the symbol not yet written. A symbol's
 				// size is only known once the next address is seen.
-				uint symbolAddress = 0;
-				uint symbolSize = 0;
+				uint objectEndAddress = 0;
+				uint pendingSymbolAddress = 0;
 				string symbolName = null;
 
 				while (!file.EndOfStream)
 				{
 					line = file.ReadLine();
 
-					Match objectMatch = sectionLineRegex1.Match(line);
+					Match objectMatch = objectLineRegex.Match(line);
 					Match symbolMatch = symbolRegEx.Match(line);
 
 					if (objectMatch.Success)
@@ -104,12 +102,12 @@ namespace Branoria.RapidScope.Settings
 
 						// save previous symbol data: it ends where the previous object's
 						// contribution ends, and belongs to that object's file
-						if (symbolSize != 0)
+						if (pendingSymbolAddress != 0)
 						{
-							uint previousSymbolSize = symbolAddress - symbolSize;
+							uint previousSymbolSize = objectEndAddress - pendingSymbolAddress;
 
-							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", symbolSize), ImageSymbolTypes.Data, previousSymbolSize.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
-							symbolSize = 0;
+							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", pendingSymbolAddress), ImageSymbolTypes.Data, previousSymbolSize.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
+							pendingSymbolAddress = 0;
 						}
 
 						objectSize    = Convert.ToUInt32(objectMatch.Groups[2].Value, 16);        // size field of this section (for data-object like formatter etc.)
@@ -117,7 +115,7 @@ namespace Branoria.RapidScope.Settings
 
 						// End address of this object's contribution. The next object line and the
 						// section-end branch use it to size the last pending symbol.
-						symbolAddress = objectAddress + objectSize;
+						objectEndAddress = objectAddress + objectSize;
 					}
 
 					// This is not an else-if, so a symbol line is handled even after the object
@@ -130,21 +128,21 @@ namespace Branoria.RapidScope.Settings
 						// The pending symbol ends where this one starts. For example, a symbol at
 						// 0x00001000 followed by one at 0x00001008 is written with address
 						// "0x00001000" and size "8".
-						if (symbolSize != 0)
+						if (pendingSymbolAddress != 0)
 						{
-							uint symbolSectionUsedOffset = symAddr - symbolSize;
-							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", symbolSize), ImageSymbolTypes.Data, symbolSectionUsedOffset.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
+							uint pendingSymbolSize = symAddr - pendingSymbolAddress;
+							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", pendingSymbolAddress), ImageSymbolTypes.Data, pendingSymbolSize.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
 						}
 
-						symbolSize = symAddr;
+						pendingSymbolAddress = symAddr;
 						symbolName = symName;
 					}
 					else if (sectionEndRegex.IsMatch(line))
 					{
-						if (symbolName != null && symbolSize != 0)
+						if (symbolName != null && pendingSymbolAddress != 0)
 						{
-							uint symbolSectionUsedOffset = symbolAddress - symbolSize;
-							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", symbolSize), ImageSymbolTypes.Data, symbolSectionUsedOffset.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
+							uint pendingSymbolSize = objectEndAddress - pendingSymbolAddress;
+							result.Add(new string[] { symbolName, String.Format("0x{0:X08}", pendingSymbolAddress), ImageSymbolTypes.Data, pendingSymbolSize.ToString(), objectFile });   // 5items: Symbol name, Addr, Data type, Size, Object file
 						}
 						break;
 					}

@@ -173,12 +173,11 @@ namespace Branoria.RapidScope.Settings
     {
 
       NumSPISensors = iniFile.GetValueInt(SPISettingSection, "NumSensors");
-      var spiSetting = new SPISetting
+      SPISetting = new SPISetting
       {
         CPOL = iniFile.GetValueInt(SPISettingSection, "CPOL"),
         CPHA = iniFile.GetValueInt(SPISettingSection, "CPHA")
       };
-      SPISetting = spiSetting;
 
       // Both sections are required. A missing or zero NumSensors in either one fails the whole
       // load.
