@@ -19,9 +19,9 @@ namespace Branoria.RapidScope.FpgaCom {
         protected uint _numPurge;
 
         protected uint _spiMode;
-        protected uint _spiClcokDiv;
+        protected uint _spiClockDiv;
         protected uint _spiWait;
-        protected bool _ignorSpiDataReady;
+        protected bool _ignoreSpiDataReady;
 
         protected double _secondsPerNbdData;
         protected double _msPerNbdData;
@@ -118,11 +118,11 @@ namespace Branoria.RapidScope.FpgaCom {
 
         public uint SpiClockDiv {
             get {
-                return _spiClcokDiv;
+                return _spiClockDiv;
             }
             set {
-                if( _spiClcokDiv != value ) {
-                    _spiClcokDiv = value;
+                if( _spiClockDiv != value ) {
+                    _spiClockDiv = value;
                     NotifyPropertyChanged( nameof( SpiClockDiv ) );
                 }
             }
@@ -142,11 +142,11 @@ namespace Branoria.RapidScope.FpgaCom {
 
         public bool IgnoreSpiDataReady {
             get {
-                return _ignorSpiDataReady;
+                return _ignoreSpiDataReady;
             }
             set {
-                if( _ignorSpiDataReady != value ) {
-                    _ignorSpiDataReady = value;
+                if( _ignoreSpiDataReady != value ) {
+                    _ignoreSpiDataReady = value;
                     NotifyPropertyChanged( nameof( IgnoreSpiDataReady ) );
                 }
             }
@@ -309,51 +309,50 @@ namespace Branoria.RapidScope.FpgaCom {
 
 
         public override void SaveSettings( string settingFilePath ) {
-            using( IniFile initFile = new IniFile( settingFilePath ) ) {
+            using( IniFile iniFile = new IniFile( settingFilePath ) ) {
                 //-- Fpga
-                initFile.SetValue( "Fpga", "ClockSpeed", (double)this.FpgaClock );
-                initFile.SetValue( "Fpga", "WaitTimeMs", (int)this.WaitTimeMs );
-                initFile.SetValue( "Fpga", "SamplingCycle", (int)this.SamplingCycle );
-                initFile.SetValue( "Fpga", "NbdMode", (int)this.NbdMode );
-                initFile.SetValue( "Fpga", "NumPacketReceive", (int)this.NumPacketReceive );
-                initFile.SetValue( "Fpga", "NumPurge", (double)this.NumPurge );
-                initFile.SetValue( "Fpga", "SpiMode", (double)this.SpiMode );
-                initFile.SetValue( "Fpga", "SpiClockDiv", (double)this.SpiClockDiv );
-                initFile.SetValue( "Fpga", "SpiWait", (double)this.SpiWait );
-                initFile.SetValue( "Fpga", "IgnoreSpiDataReady", this.IgnoreSpiDataReady );
+                iniFile.SetValue( "Fpga", "ClockSpeed", this.FpgaClock );
+                iniFile.SetValue( "Fpga", "WaitTimeMs", this.WaitTimeMs );
+                iniFile.SetValue( "Fpga", "SamplingCycle", this.SamplingCycle );
+                iniFile.SetValue( "Fpga", "NbdMode", (int)this.NbdMode );
+                iniFile.SetValue( "Fpga", "NumPacketReceive", this.NumPacketReceive );
+                iniFile.SetValue( "Fpga", "NumPurge", this.NumPurge );
+                iniFile.SetValue( "Fpga", "SpiMode", this.SpiMode );
+                iniFile.SetValue( "Fpga", "SpiClockDiv", this.SpiClockDiv );
+                iniFile.SetValue( "Fpga", "SpiWait", this.SpiWait );
+                iniFile.SetValue( "Fpga", "IgnoreSpiDataReady", this.IgnoreSpiDataReady );
 
-                initFile.SetValue( "Fpga", "UsbDeviceDescription", this.UsbDeviceDescription );
+                iniFile.SetValue( "Fpga", "UsbDeviceDescription", this.UsbDeviceDescription );
 
                 //-- Debug Interface
-                initFile.SetValue( "DebugInterface", "MaxRetry", this.MaxRetryDebugInterface );
-                initFile.SetValue( "DebugInterface", "ClockSpeed", this.DebugInterfaceClockSpeed );
+                iniFile.SetValue( "DebugInterface", "MaxRetry", this.MaxRetryDebugInterface );
+                iniFile.SetValue( "DebugInterface", "ClockSpeed", this.DebugInterfaceClockSpeed );
             }
         }
 
         public override void RestoreSettings( string settingFilePath, bool fullRestore = true ) {
-            using( IniFile initFile = new IniFile( settingFilePath ) ) {
-                // These keys have no default, so the value depends on GetValueInt's own fallback
-                // when a key is absent. The casts wrap out-of-range or negative values instead of
-                // rejecting them.
-                this.FpgaClock = (uint)( initFile.GetValueInt( "Fpga", "ClockSpeed" ) );
-                this.WaitTimeMs = (ushort)( initFile.GetValueInt( "Fpga", "WaitTimeMs" ) );
-                this.SamplingCycle = (ushort)( initFile.GetValueInt( "Fpga", "SamplingCycle" ) );
+            using( IniFile iniFile = new IniFile( settingFilePath ) ) {
+                // These keys have no default, so GetValueInt throws when a key is absent. The casts
+                // wrap out-of-range or negative values instead of rejecting them.
+                this.FpgaClock = (uint)( iniFile.GetValueInt( "Fpga", "ClockSpeed" ) );
+                this.WaitTimeMs = (ushort)( iniFile.GetValueInt( "Fpga", "WaitTimeMs" ) );
+                this.SamplingCycle = (ushort)( iniFile.GetValueInt( "Fpga", "SamplingCycle" ) );
                 // Passes through the NumPacketReceive setter, which clamps the value to the range
                 // 1 to 4.
-                this.NumPacketReceive = (byte)( initFile.GetValueInt( "Fpga", "NumPacketReceive" ) );
-                this.NumPurge = (uint)( initFile.GetValueInt( "Fpga", "NumPurge", 4096 ) );
-                this.SpiMode = (uint)( initFile.GetValueInt( "Fpga", "SpiMode", 3 ) );
-                this.SpiClockDiv = (uint)( initFile.GetValueInt( "Fpga", "SpiClockDiv", 9 ) );
-                this.SpiWait = (uint)( initFile.GetValueInt( "Fpga", "SpiWait", 5000 ) );
-                this.IgnoreSpiDataReady = initFile.GetValueBool( "Fpga", "IgnoreSpiDataReady", true );
+                this.NumPacketReceive = (byte)( iniFile.GetValueInt( "Fpga", "NumPacketReceive" ) );
+                this.NumPurge = (uint)( iniFile.GetValueInt( "Fpga", "NumPurge", 4096 ) );
+                this.SpiMode = (uint)( iniFile.GetValueInt( "Fpga", "SpiMode", 3 ) );
+                this.SpiClockDiv = (uint)( iniFile.GetValueInt( "Fpga", "SpiClockDiv", 9 ) );
+                this.SpiWait = (uint)( iniFile.GetValueInt( "Fpga", "SpiWait", 5000 ) );
+                this.IgnoreSpiDataReady = iniFile.GetValueBool( "Fpga", "IgnoreSpiDataReady", true );
 
                 // A file without NbdMode gives the default 0.
-                this.NbdMode = (uint)( initFile.GetValueInt( "Fpga", "NbdMode", 0 ) );
+                this.NbdMode = (uint)( iniFile.GetValueInt( "Fpga", "NbdMode", 0 ) );
 
-                this.UsbDeviceDescription = initFile.GetValueString( "Fpga", "UsbDeviceDescription", "" );
+                this.UsbDeviceDescription = iniFile.GetValueString( "Fpga", "UsbDeviceDescription", "" );
 
-                this.MaxRetryDebugInterface = initFile.GetValueInt( "DebugInterface", "MaxRetry", 3 );
-                this.DebugInterfaceClockSpeed = initFile.GetValueInt( "DebugInterface", "ClockSpeed", 0 );
+                this.MaxRetryDebugInterface = iniFile.GetValueInt( "DebugInterface", "MaxRetry", 3 );
+                this.DebugInterfaceClockSpeed = iniFile.GetValueInt( "DebugInterface", "ClockSpeed", 0 );
 
                 // Must come after all values are read, because it depends on FpgaClock,
                 // SamplingCycle and DebugInterfaceClockSpeed.
