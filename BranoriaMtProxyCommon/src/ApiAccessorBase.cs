@@ -52,12 +52,12 @@ namespace Branoria.MtProxy.Common
             // through SetApiToken.
             Task.Run(async () =>
             {
-                uint api_token = GetApiToken();
+                uint apiToken = GetApiToken();
 
                 // Polls every millisecond; queued calls wait until the token is valid.
-                while (api_token == MtProxyConstants.InvalidApiTokenValue)
+                while (apiToken == MtProxyConstants.InvalidApiTokenValue)
                 {
-                    api_token = GetApiToken();
+                    apiToken = GetApiToken();
                     Thread.Sleep(1);
                 }
 
@@ -66,7 +66,7 @@ namespace Branoria.MtProxy.Common
                     var args = _functionQueue.Take();
                     // Word 2 of each call holds the token, so callers must leave room for it; the
                     // token captured once is stamped on every call.
-                    args[2] = api_token;
+                    args[2] = apiToken;
 
                     // Runs forever; a call that throws is reported and dropped, and the worker
                     // goes on with the next one.

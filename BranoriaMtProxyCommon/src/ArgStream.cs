@@ -178,10 +178,9 @@ namespace Branoria.MtProxy.Common
         /// <param name="arg"></param>
         public void WriteArg(Node arg)
         {
-            // The cast goes through int, so a negative node value is written as its
-            // two's-complement pattern. For example, -1 becomes 0xFFFFFFFF.
-            uint value = (uint)(int)arg;
-            WriteArg(value);
+            // A negative node value is written as its two's-complement pattern. For example, -1
+            // becomes 0xFFFFFFFF.
+            WriteArg((uint)arg);
         }
 
         #endregion

@@ -189,7 +189,7 @@ namespace Branoria.MtProxy.Common
         /// </summary>
         /// <param name="sender">送信元ノード</param>
         /// <param name="receivers">要求を受け取るノードの集合(ビット毎)</param>
-        public override void UnregisterApiPlugin(Branoria.RapidScope.Plugin.Node sender, Branoria.RapidScope.Plugin.Node receivers)
+        public override void UnregisterApiPlugin(Node sender, Node receivers)
         {
             // 何もしない
         }
@@ -201,8 +201,6 @@ namespace Branoria.MtProxy.Common
         /// <param name="versionType">取得バージョンタイプ</param>
         public void GetInterfaceVersion(Node sender, Node receivers, uint versionType)
         {
-            // versionType goes through Convert.ToUInt32 even though it is already a uint. The
-            // resulting value is the same.
             uint[] args = new uint[]
             {
                 Convert.ToUInt32(ApiType.Single), // ApiType
@@ -210,7 +208,7 @@ namespace Branoria.MtProxy.Common
                 MtProxyConstants.BuiltinApiToken, // トークン
                 Convert.ToUInt32(sender),
                 Convert.ToUInt32(receivers),
-                Convert.ToUInt32(versionType)
+                versionType
             };
             _dataCom.CallFunction(args);
         }
@@ -799,16 +797,16 @@ namespace Branoria.MtProxy.Common
             _dataCom.CallFunction(args);
 
             // アダプタをリセット→STOP状態にする
-            uint[] args2 = new uint[]
+            uint[] controlCommandArgs = new uint[]
             {
                 Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
-                1,
+                (uint) MtControlCommand.Reset,
             };
-            // Command value 1 is the same value that WriteControlCommand(sender, 1) would send.
-            _dataCom.CallFunction(args2);
+            // This is the same frame that WriteControlCommand(sender, Reset) would send.
+            _dataCom.CallFunction(controlCommandArgs);
         }
         /// <summary>
         /// ターゲットデバイスにBreakすることを要求するAPIを呼びます。
@@ -816,15 +814,14 @@ namespace Branoria.MtProxy.Common
         /// <param name="sender">送信元ノード</param>
         public void BreakMatisse(Node sender)
         {
-            // Command value 2. This is the same frame that WriteControlCommand(sender, 2)
-            // produces.
+            // This is the same frame that WriteControlCommand(sender, Break) produces.
             uint[] args = new uint[]
             {
                 Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
-                2,
+                (uint) MtControlCommand.Break,
             };
             _dataCom.CallFunction(args);
         }
@@ -834,15 +831,14 @@ namespace Branoria.MtProxy.Common
         /// <param name="sender">送信元ノード</param>
         public void ContinueMatisse(Node sender)
         {
-            // Command value 4. This is the same frame that WriteControlCommand(sender, 4)
-            // produces.
+            // This is the same frame that WriteControlCommand(sender, Resume) produces.
             uint[] args = new uint[]
             {
                 Convert.ToUInt32(ApiType.Single), // ApiType
                 Convert.ToUInt32(BuiltinSingleApiId.WriteControlCommand), // WriteControlCommand
                 MtProxyConstants.BuiltinApiToken, // トークン
                 (uint) sender,
-                4,
+                (uint) MtControlCommand.Resume,
             };
             _dataCom.CallFunction(args);
         }

@@ -12,7 +12,7 @@ namespace Branoria.MtProxy.Common
         {
             // MessageLength must equal the UTF-8 byte count of Message, or the copy below overruns
             // or leaves zero bytes.
-            byte[] answer = new byte[(int)ErrorReport.HeaderSize + errorReport.MessageLength];
+            byte[] answer = new byte[ErrorReport.HeaderSize + errorReport.MessageLength];
 
             NetworkByteOrderBitConverter.UInt32ToByte(errorReport.ErrorCode, answer, 0);
             NetworkByteOrderBitConverter.UInt32ToByte(errorReport.Number, answer, 4);
@@ -20,8 +20,8 @@ namespace Branoria.MtProxy.Common
 
             if (errorReport.Message != null)
             {
-                byte[] temp = NetworkByteOrderBitConverter.StringToByte(errorReport.Message);
-                Array.Copy(temp, 0, answer, (int)ErrorReport.HeaderSize, temp.Length);
+                byte[] messageBytes = NetworkByteOrderBitConverter.StringToByte(errorReport.Message);
+                Array.Copy(messageBytes, 0, answer, ErrorReport.HeaderSize, messageBytes.Length);
             }
 
             return answer;

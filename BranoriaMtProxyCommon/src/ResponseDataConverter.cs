@@ -35,7 +35,7 @@ namespace Branoria.MtProxy.Common
         /// </summary>
         public static ResponseData FromByteArray(byte[] bytes, int offset = 0)
         {
-            var answer  = new ResponseData
+            return new ResponseData
             {
                 Sender = (Node)NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset),
                 Receivers = (Node)NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset + 4),
@@ -44,8 +44,6 @@ namespace Branoria.MtProxy.Common
                 Data = NetworkByteOrderBitConverter.ByteToUInt64(bytes, offset + 16),
                 Data2 = NetworkByteOrderBitConverter.ByteToUInt64(bytes, offset + 24)
             };
-
-            return answer;
         }
     }
 }

@@ -33,10 +33,10 @@ namespace Branoria.MtProxy.Common
 
             for(int i = 0; i < samplingDataList.Count; i++)
             {
-                SamplingData temp = samplingDataList[i];
-                NetworkByteOrderBitConverter.UInt32ToByte(temp.Time, answer, StructSize * i);
-                NetworkByteOrderBitConverter.UInt32ToByte(temp.Ch, answer, StructSize * i + 4);
-                NetworkByteOrderBitConverter.UInt32ToByte(temp.Data, answer, StructSize * i + 8);
+                SamplingData samplingData = samplingDataList[i];
+                NetworkByteOrderBitConverter.UInt32ToByte(samplingData.Time, answer, StructSize * i);
+                NetworkByteOrderBitConverter.UInt32ToByte(samplingData.Ch, answer, StructSize * i + 4);
+                NetworkByteOrderBitConverter.UInt32ToByte(samplingData.Data, answer, StructSize * i + 8);
             }
 
             return answer;
@@ -46,8 +46,7 @@ namespace Branoria.MtProxy.Common
         {
             // Reads three words from offset; a short tail reads as smaller values, not as an
             // error.
-            var answer = new SamplingData() { Time = NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset), Ch = NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset+4), Data = NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset+8) };
-            return answer;
+            return new SamplingData() { Time = NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset), Ch = NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset+4), Data = NetworkByteOrderBitConverter.ByteToUInt32(bytes, offset+8) };
         }
     }
 }
