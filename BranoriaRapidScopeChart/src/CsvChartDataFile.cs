@@ -12,7 +12,7 @@ namespace Branoria.RapidScope.Chart
         /// A valid header line has exactly five comma-separated fields: name, version, target,
         /// cycle and delta.
         /// </summary>
-        private static readonly int NumHeaderFileld = 5;
+        private static readonly int NumHeaderField = 5;
 
         public string Name { get; private set; }
         public string Version { get; private set; }
@@ -67,7 +67,7 @@ namespace Branoria.RapidScope.Chart
         {
             // Any header line with a comma inside a field has more than five fields and is
             // rejected.
-            if( header.Count() != NumHeaderFileld )
+            if( header.Count() != NumHeaderField )
             {
                 return false;
             }
@@ -164,10 +164,10 @@ namespace Branoria.RapidScope.Chart
             // series; a shorter series leaves its columns empty in the rows that a longer series
             // after it fills.
             int series = 0;
-            foreach( IList<ChartPoint> ary in pointsArray )
+            foreach( IList<ChartPoint> points in pointsArray )
             {
                 int l = 0;
-                foreach( ChartPoint point in ary )
+                foreach( ChartPoint point in points )
                 {
                     if( lines.Count <= l )
                     {
