@@ -47,16 +47,14 @@ namespace Branoria.RapidScope.Settings
                     _mapFile = value;
 
                     _variableTable = MapfileParser.GetVariableTable(_mapFile);
-                    List<string> var_names =new List<string>();
+                    List<string> variableNames = new List<string>();
                     // A format that no parser knows gives no table, and so no variable names.
                     foreach (var row in _variableTable ?? new ParseResult())
                     {
-                        // Column 0 of each parsed row is the variable name; lookups in
-                        // GetVariableFieldValue match on the same column.
-                        var var_name = row[0];
-                        var_names.Add(var_name);
+                        // Lookups in GetVariableFieldValue match on the same name column.
+                        variableNames.Add(row[(int)MapfileParser.VariableField.Name]);
                     }
-                    _variableNames = var_names.ToArray();
+                    _variableNames = variableNames.ToArray();
                 }
                 else
                 {
@@ -247,7 +245,7 @@ namespace Branoria.RapidScope.Settings
                 return "0";
             }
             // Takes the first row whose name matches exactly, including case.
-            var variable = _variableTable.Find(x => x[0] == variableName);
+            var variable = _variableTable.Find(x => x[(int)MapfileParser.VariableField.Name] == variableName);
             if (variable != null)
             {
                 // The field enum's numeric value is used as the column index into the row.
