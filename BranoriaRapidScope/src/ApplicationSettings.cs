@@ -29,8 +29,8 @@ namespace Branoria.RapidScope
         protected bool _showParameterForm;
         protected bool _showLogForm;
 
-        private string _MapFilename;
-        private string _ScreenshotFilename;
+        private string _mapFilename;
+        private string _screenshotFilename;
 
         #endregion
 
@@ -45,8 +45,8 @@ namespace Branoria.RapidScope
         public bool ShowParameterForm { get { return _showParameterForm; } set { if (_showParameterForm != value) { _showParameterForm = value; NotifyPropertyChanged("ShowParameterForm"); } } }
         public bool ShowLogForm { get { return _showLogForm; } set { if (_showLogForm != value) { _showLogForm = value; NotifyPropertyChanged("ShowLogForm"); } } }
 
-        public string MapFilename { get { return _MapFilename; } set { if (_MapFilename != value) { _MapFilename = value; NotifyPropertyChanged("MapFilename"); } } }
-        public string ScreenshotFilename { get { return _ScreenshotFilename; } set { if (_ScreenshotFilename != value) { _ScreenshotFilename = value; NotifyPropertyChanged("ScreenshotFilename"); } } }
+        public string MapFilename { get { return _mapFilename; } set { if (_mapFilename != value) { _mapFilename = value; NotifyPropertyChanged("MapFilename"); } } }
+        public string ScreenshotFilename { get { return _screenshotFilename; } set { if (_screenshotFilename != value) { _screenshotFilename = value; NotifyPropertyChanged("ScreenshotFilename"); } } }
 
         /// <summary>
         /// Set only by RestoreSettings and never written back by SaveSettings.

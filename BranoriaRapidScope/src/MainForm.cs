@@ -30,12 +30,12 @@ namespace Branoria.RapidScope
         private ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?> _specialApiResponseTable;
         private ConcurrentDictionary<BuiltinSingleApiId, ResponseData?> _singleApiResponseTable;
         /// <summary>
-        /// Counts clicks on the status label; past _debugClickCountThishold both sub forms are
+        /// Counts clicks on the status label; past _debugClickCountThreshold both sub forms are
         /// forced open.
         /// </summary>
         protected int _debugClickCount = 0;
 
-        protected readonly int _debugClickCountThishold = 30;
+        protected readonly int _debugClickCountThreshold = 30;
         private static readonly string _manualFilePathPattern = "ctd_document_realtime_debugger*.pdf";
         private static readonly string _explorerPath = "EXPLORER.EXE";
 
@@ -426,11 +426,11 @@ namespace Branoria.RapidScope
         /// <returns>Server version in a string</returns>
         private string ToServerVersionStr(uint serverVersion)
         {
-            string tmpSV = serverVersion.ToString("D8");
-            string majorVersion = tmpSV.Substring(0, 2);
-            string minorVersion = tmpSV.Substring(2, 2);
-            string releaseVersion = tmpSV.Substring(4, 2);
-            string revision = tmpSV.Substring(6, 2);
+            string versionDigits = serverVersion.ToString("D8");
+            string majorVersion = versionDigits.Substring(0, 2);
+            string minorVersion = versionDigits.Substring(2, 2);
+            string releaseVersion = versionDigits.Substring(4, 2);
+            string revision = versionDigits.Substring(6, 2);
 
             return majorVersion + "." + minorVersion + "." + releaseVersion + "." + revision;
         }
@@ -855,7 +855,7 @@ namespace Branoria.RapidScope
 
             if (filepath != null && filepath.Count() != 0)
             {
-                Process.Start(filepath.First().ToString());
+                Process.Start(filepath.First());
             }
 
         }
@@ -929,7 +929,7 @@ namespace Branoria.RapidScope
             _debugClickCount++;
             // From the 31st click on, every click opens both sub forms. The counter is never
             // reset, and the saved settings are not changed.
-            if (_debugClickCount > _debugClickCountThishold)
+            if (_debugClickCount > _debugClickCountThreshold)
             {
                 EnableSubForms(true, true);
             }
