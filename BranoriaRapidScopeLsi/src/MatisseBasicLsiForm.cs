@@ -22,7 +22,7 @@ namespace Branoria.RapidScope.Lsi
         private readonly ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?> _specialResponseTable;
         private List<MemoryAccessComponents> _readComponents;
         private List<MemoryAccessComponents> _writeComponents;
-        private List<ComboBox> _addressCombobBoxList;
+        private List<ComboBox> _addressComboBoxList;
         private ToolTip _addressComboBoxToolTip;
         private ILsiSettings _pluginSettings;
         private CpuType _cpuType;
@@ -60,11 +60,11 @@ namespace Branoria.RapidScope.Lsi
                 memoryWriteDataSize2ComboBox,
                 memoryWriteData2TextBox,
                 memoryWrite2Button));
-            _addressCombobBoxList = new List<ComboBox>();
-            _addressCombobBoxList.Add(memoryReadAddress1ComboBox);
-            _addressCombobBoxList.Add(memoryReadAddress2ComboBox);
-            _addressCombobBoxList.Add(memoryWriteAddress1ComboBox);
-            _addressCombobBoxList.Add(memoryWriteAddress2ComboBox);
+            _addressComboBoxList = new List<ComboBox>();
+            _addressComboBoxList.Add(memoryReadAddress1ComboBox);
+            _addressComboBoxList.Add(memoryReadAddress2ComboBox);
+            _addressComboBoxList.Add(memoryWriteAddress1ComboBox);
+            _addressComboBoxList.Add(memoryWriteAddress2ComboBox);
             _addressComboBoxToolTip = new ToolTip();
             _singleResponseTable = new ConcurrentDictionary<BuiltinSingleApiId, ResponseData?>();
             _specialResponseTable = new ConcurrentDictionary<BuiltinSpecialApiId, ResponseData?>();
@@ -221,7 +221,7 @@ namespace Branoria.RapidScope.Lsi
 
         private void SetMapfile()
         {
-            foreach (var cmb in _addressCombobBoxList)
+            foreach (var cmb in _addressComboBoxList)
             {
                 string oldValue = cmb.Text;
                 cmb.Items.Clear();
@@ -250,7 +250,7 @@ namespace Branoria.RapidScope.Lsi
             {
                 // The settings arrays must hold at least as many entries as there are slots, two
                 // each for read and write.
-                string address = RapidScope.Settings.MatisseBasicSettings.Instance.ReadAddresses[i];
+                string address = MatisseBasicSettings.Instance.ReadAddresses[i];
                 if (address.StartsWith("0x"))
                 {
                     // E.g. "0x20000000" parses to 536870912 and is shown again in the width for
@@ -268,12 +268,12 @@ namespace Branoria.RapidScope.Lsi
                 }
                 // SelectedItem matches the items by string, so the stored int becomes "1", "2" or
                 // "4" to match the designer items.
-                _readComponents[i].Size.SelectedItem = RapidScope.Settings.MatisseBasicSettings.Instance.ReadSizes[i].ToString();
+                _readComponents[i].Size.SelectedItem = MatisseBasicSettings.Instance.ReadSizes[i].ToString();
             }
 
             for (int i = 0; i < _writeComponents.Count; ++i)
             {
-                string address = RapidScope.Settings.MatisseBasicSettings.Instance.WriteAddresses[i];
+                string address = MatisseBasicSettings.Instance.WriteAddresses[i];
                 if (address.StartsWith("0x"))
                 {
                     uint numAddress = Convert.ToUInt32(address, 16);
@@ -287,7 +287,7 @@ namespace Branoria.RapidScope.Lsi
                 {
                     _writeComponents[i].Address.Text = ConvertAddressTextForCpuType(0, _cpuType);
                 }
-                _writeComponents[i].Size.SelectedItem = RapidScope.Settings.MatisseBasicSettings.Instance.WriteSizes[i].ToString();
+                _writeComponents[i].Size.SelectedItem = MatisseBasicSettings.Instance.WriteSizes[i].ToString();
             }
 
             _builtinApiAccessor.SetMemoryAccessMode(Node.LsiPlugin, 0u);
@@ -327,8 +327,8 @@ namespace Branoria.RapidScope.Lsi
                 var addressText = _readComponents[index].Address.Text;
                 // The entry is saved to settings before it is parsed, so even text that fails to
                 // parse is remembered.
-                RapidScope.Settings.MatisseBasicSettings.Instance.ReadAddresses[index] = addressText;
-                RapidScope.Settings.MatisseBasicSettings.Instance.ReadSizes[index] = Convert.ToInt32(_readComponents[index].Size.SelectedItem);
+                MatisseBasicSettings.Instance.ReadAddresses[index] = addressText;
+                MatisseBasicSettings.Instance.ReadSizes[index] = Convert.ToInt32(_readComponents[index].Size.SelectedItem);
 
                 uint address;
                 // A map file variable name wins over hex parsing, so a name that also reads as hex
@@ -348,7 +348,7 @@ namespace Branoria.RapidScope.Lsi
                     catch (Exception ex)
                     {
                         _readComponents[index].Address.Text = ConvertAddressTextForCpuType(0, _cpuType);
-                        RapidScope.Settings.MatisseBasicSettings.Instance.ReadAddresses[index] = _readComponents[index].Address.Text;
+                        MatisseBasicSettings.Instance.ReadAddresses[index] = _readComponents[index].Address.Text;
                         return;
                     }
                 }
@@ -402,8 +402,8 @@ namespace Branoria.RapidScope.Lsi
             if (index != -1)
             {
                 var addressText = _writeComponents[index].Address.Text;
-                RapidScope.Settings.MatisseBasicSettings.Instance.WriteAddresses[index] = addressText;
-                RapidScope.Settings.MatisseBasicSettings.Instance.WriteSizes[index] = Convert.ToInt32(_writeComponents[index].Size.SelectedItem);
+                MatisseBasicSettings.Instance.WriteAddresses[index] = addressText;
+                MatisseBasicSettings.Instance.WriteSizes[index] = Convert.ToInt32(_writeComponents[index].Size.SelectedItem);
 
                 uint address;
                 if (_pluginSettings.GetVariableNames().Contains(addressText))
@@ -419,7 +419,7 @@ namespace Branoria.RapidScope.Lsi
                     catch (Exception ex)
                     {
                         _writeComponents[index].Address.Text = ConvertAddressTextForCpuType(0, _cpuType);
-                        RapidScope.Settings.MatisseBasicSettings.Instance.WriteAddresses[index] = _writeComponents[index].Address.Text;
+                        MatisseBasicSettings.Instance.WriteAddresses[index] = _writeComponents[index].Address.Text;
                         return;
                     }
                 }
@@ -457,7 +457,7 @@ namespace Branoria.RapidScope.Lsi
                             MessageBox.Show("4-byte data should be aligned by 4.\n\n" + "Address: " + ConvertAddressTextForCpuType(address, _cpuType), "Error", MessageBoxButtons.OK);
                             return;
                         }
-                        _builtinApiAccessor.WriteMemory4Byte(Node.LsiPlugin, address, (uint)data);
+                        _builtinApiAccessor.WriteMemory4Byte(Node.LsiPlugin, address, data);
                         break;
                 }
                 // The box shows the masked value that was sent, padded to size * 2 hex digits.
