@@ -16,7 +16,7 @@ namespace Branoria.RapidScope
 		/// Defaults apply when no option is given: loopback address, port 22222.
 		/// </summary>
 		static System.Net.IPAddress _mtProxyAddress = System.Net.IPAddress.Loopback;
-		static int _mtProxyPort = 22222;
+		static int _mtProxyPort = MtProxy.Client.MtProxyClient.DefaultMtProxyPort;
 
 		/// <summary>
 		/// アプリケーションのメイン エントリポイントです。
@@ -56,31 +56,31 @@ namespace Branoria.RapidScope
 					// ユーザー設定情報のパスを取得する。
 				string	filePath = SettingClass.SettingFilePathUser;
 
-					// 設定情報がなかったとき初期値で作成
-				bool	fDefault = true;
+					// 設定を全て読み込む
+				bool	fullRestore = true;
 
 					// ユーザー設定情報のファイルを準備
 				SettingClass.PrepareUserSettingFile(filePath);
 
 					// プラグイン設定情報を読み込む
-				SettingClass	settings = (SettingClass)PluginPathSettings.Instance;
+				SettingClass	settings = PluginPathSettings.Instance;
 				// Plugin path settings must load first, because the settings and chart plugins are
 				// located through them.
-				settings.RestoreSettings(filePath, fDefault);
+				settings.RestoreSettings(filePath, fullRestore);
 
 					// 設定プラグインを読み込む
 				ILsiSettings	plugin = PluginLoader.LoadLsiSettings(PluginPathSettings.Instance.SettingsPlugin);
-				plugin.RestoreSettings(filePath, fDefault);
+				plugin.RestoreSettings(filePath, fullRestore);
 
 					// FPGA設定情報を読み込む
-				((SettingClass)FpgaSettings.Instance).RestoreSettings(filePath, fDefault);
+				FpgaSettings.Instance.RestoreSettings(filePath, fullRestore);
 
 					// アプリケーション設定情報を読込む
-				((SettingClass)ApplicationSettings.Instance).RestoreSettings(filePath, fDefault);
+				ApplicationSettings.Instance.RestoreSettings(filePath, fullRestore);
 
 					// 波形表示プラグインを読み込む
 				IChartForm	chart = PluginLoader.LoadChartForm(PluginPathSettings.Instance.ChartPlugin);
-				chart.RestoreSettings(filePath, fDefault);
+				chart.RestoreSettings(filePath, fullRestore);
 			}
 			catch (Exception e)
 			{
