@@ -441,20 +441,20 @@ namespace Branoria.UiComponents
             // Positions in the gap outside the scale snap to the nearer end. With the 270 degree
             // default the gap spans 270 to 360 and splits at 180 + 135 = 315. A gap of 300 becomes
             // 270 (Maximum), and 330 becomes 0 (Minimum).
-            double gauge1 = Math.Abs(EndAngle - StartAngle);
-            if (gauge1 < gap)
+            double gaugeSweep = Math.Abs(EndAngle - StartAngle);
+            if (gaugeSweep < gap)
             {
-                if (180 + gauge1 / 2 < gap)
+                if (180 + gaugeSweep / 2 < gap)
                 {
                     gap = 0;
                 }
                 else
                 {
-                    gap = gauge1;
+                    gap = gaugeSweep;
                 }
             }
             
-            double v = gap / gauge1;
+            double v = gap / gaugeSweep;
             double result = (Maximum - Minimum) * v + Minimum;
             // The result is rounded to the nearest value with ScaleLabelDecimalPlaces decimals. A
             // gap of 100 on a 0 to 100 scale gives 37.04, returned as 37 with no decimals.

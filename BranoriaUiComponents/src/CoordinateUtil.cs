@@ -24,7 +24,7 @@ namespace Branoria.UiComponents
 			var x = (float)(coe * (a.X - o.X));
 			var y = (float)(coe * (a.Y - o.Y));
 
-			return new PointF((float)(x + o.X), (float)(y + o.Y));
+			return new PointF(x + o.X, y + o.Y);
 		}
 
 		/// <summary>
