@@ -326,7 +326,7 @@ namespace Branoria.RapidScope
                 this.Coupling = (Coupling)Enum.Parse(typeof(Coupling), couplingStr);
 
                 var typeStr = ini.GetValueString("Channel", string.Format("{0}.Type", Enum.GetName(typeof(ChIndex), this.ChIndexValue)), "UINT8");
-                this.Type = (Branoria.RapidScope.Chart.SourceType)Enum.Parse(typeof(Branoria.RapidScope.Chart.SourceType), typeStr);
+                this.Type = (SourceType)Enum.Parse(typeof(SourceType), typeStr);
 
                 this.UnitRatio = ini.GetValueDouble("Channel", string.Format("{0}.UnitRatio", Enum.GetName(typeof(ChIndex), this.ChIndexValue)), 1);
                 this.UnitName = ini.GetValueString("Channel", string.Format("{0}.UnitName", Enum.GetName(typeof(ChIndex), this.ChIndexValue)), "");

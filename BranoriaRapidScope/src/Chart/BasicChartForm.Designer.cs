@@ -957,9 +957,9 @@ namespace Branoria.RapidScope.Chart
             this.chYZoomInButton7.TabIndex = 9;
             this.chYZoomInButton7.UseVisualStyleBackColor = true;
             this.chYZoomInButton7.Click += new System.EventHandler(this.yZoomInButton_Click);
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
+            InitializeChannelColumnsAndChart();
+            InitializeChartInfoAndTrackbars();
+            InitializeSettingTabsAndLayout();
         }
     }
 }

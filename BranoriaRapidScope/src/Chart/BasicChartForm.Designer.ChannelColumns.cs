@@ -4,7 +4,7 @@ namespace Branoria.RapidScope.Chart {
   using System.Windows.Forms;
 
   public partial class BasicChartForm {
-    private void InitializeComponentPart2() {
+    private void InitializeChannelColumnsAndChart() {
       System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea1 = new System.Windows.Forms.DataVisualization.Charting.ChartArea();
       System.Windows.Forms.DataVisualization.Charting.Series series1 = new System.Windows.Forms.DataVisualization.Charting.Series();
       System.Windows.Forms.DataVisualization.Charting.Series series2 = new System.Windows.Forms.DataVisualization.Charting.Series();

@@ -707,14 +707,14 @@ namespace Branoria.RapidScope.Chart
                 var chIndex = _chSourceComboBoxList.IndexOf((ComboBox)sender);
                 var chSetting = ChannelSettings.Instance[chIndex];
                 var value = _chSourceComboBoxList[chIndex].Text;
-                var match = _hexRegex.IsMatch(value);
+                var isHex = _hexRegex.IsMatch(value);
 
-                if (match)
+                if (isHex)
                 {
-                    var match1 = _hexRegex.Match(value);
+                    var match = _hexRegex.Match(value);
                     // Normalises the hex input to a "0x"-prefixed form using the regex's first
                     // group.
-                    value = string.Format("0x{0}", match1.Groups[1]);
+                    value = string.Format("0x{0}", match.Groups[1]);
 
                     SetChannelSource(chIndex, SourceMode.FpgaData, value);
                 }

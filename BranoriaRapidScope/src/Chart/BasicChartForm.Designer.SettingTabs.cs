@@ -21,7 +21,7 @@ namespace Branoria.RapidScope.Chart
         /// Must run last: it resumes suspended layout and ends chart and splitter initialization
         /// for the whole form.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeSettingTabsAndLayout()
         {
             // 
             // xAxisMultiPointerTrackbar

@@ -414,13 +414,13 @@ namespace Branoria.RapidScope.Chart {
           int interval = (int)((count / maxPointsPerCh) + 1);
           int cnt = 0;
           for (int i = 1; i < chartData[ch].Count; i++) {
-            ChartPoint tmp = chartData[ch][i];
-            if (tmp.RawData != null) {
+            ChartPoint point = chartData[ch][i];
+            if (point.RawData != null) {
               if (cnt++ == interval) {
                 cnt = 0;
               } else {
-                tmp.RawData = null;
-                chartData[ch][i] = tmp;
+                point.RawData = null;
+                chartData[ch][i] = point;
               }
             }
           }

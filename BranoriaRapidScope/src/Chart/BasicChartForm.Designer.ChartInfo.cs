@@ -15,7 +15,7 @@ namespace Branoria.RapidScope.Chart
 {
     public partial class BasicChartForm : Form, IChartForm, IRapidScopeForm, IRapidScopePlugin, ILsiFormHandler, ILsiSettingsHandler, IDataCommunicationHandler
     {
-        private void InitializeComponentPart3()
+        private void InitializeChartInfoAndTrackbars()
         {
             this.chYScaleLabel2.Text = "1.0";
 
